@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
-using TheChequeWriter;
 using System.Drawing.Printing;
 
 namespace ChequebookManager

@@ -1,6 +1,5 @@
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.Printing;
 
 namespace ChequebookManager
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Infragistics.Win.UltraWinStatusBar;
 using System.Drawing.Design;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;

@@ -7,10 +7,7 @@ using Infragistics.Shared;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using System.Reflection;
-using Infragistics.Win.UltraWinDataSource;
-using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinTree;
 using System.Resources;
 using System.Security;
 

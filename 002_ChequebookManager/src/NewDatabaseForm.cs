@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace ChequebookManager
+{
+    // SHELL: to be written (owner fills in)
+    public class NewDatabaseForm : Form
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace ChequebookManager
+{
+    // SHELL: to be written (owner fills in)
+    public class TemplateSetupWizardForm : Form
+    {
+        public TemplateComponent Template;
+        public string TemplateName;
+    }
+}
