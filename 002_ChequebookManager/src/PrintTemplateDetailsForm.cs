@@ -291,8 +291,8 @@ namespace ChequebookManager
 
         /// <summary>
         /// Empty or whitespace ids are ignored. CanClose runs first, so unsaved edits are saved,
-        /// discarded or the load is cancelled. A null result from the lookup leaves the form
-        /// untouched.
+        /// discarded or the load is cancelled. A lookup that finds no row (navigation past either
+        /// end gives "-1") leaves the form untouched.
         /// </summary>
         public void LoadData(string id)
         {
@@ -308,12 +308,13 @@ namespace ChequebookManager
                 }
 
 
-                currentData = DatabaseHelper.GetTemplateByID(id);
+                DataSet data = DatabaseHelper.GetTemplateByID(id);
 
-                if (currentData == null)
+                if (data == null || data.Tables[0].Rows.Count == 0)
                 {
                     return;
                 }
+                currentData = data;
                 FillData();
                 // The dirty flags must be reset after FillData, not before. FillData sets the
                 // margin editors, and their ValueChanged handlers mark the template dirty again.
