@@ -1297,7 +1297,7 @@ namespace ChequebookManager
         {
             int result = 0;
           
-            OleDbCommand cmd = new OleDbCommand("UPDATE Company SET NextVoucherNumber = " + currentNum + " WHERE CompanyID='1'", DBConnection);
+            OleDbCommand cmd = new OleDbCommand("UPDATE Company SET NextVoucherNumber = " + (currentNum + 1) + " WHERE CompanyID='1'", DBConnection);
             result = cmd.ExecuteNonQuery();
 
             DBConnection.Close();
@@ -1672,7 +1672,7 @@ namespace ChequebookManager
 
             if (fieldNameValue.ToString() == "")
             {
-                return new object[] { DatabaseHelper.GetMinFieldID(tableName, fieldID) };
+                return new object[] { DatabaseHelper.GetMinFieldID(tableName, fieldID, fieldID2, fieldNameValue2) };
             }
 
             StringBuilder sb = new StringBuilder();
@@ -1710,7 +1710,7 @@ namespace ChequebookManager
 
             if (fieldNameValue.ToString() == "")
             {
-                return new object[] { DatabaseHelper.GetMinFieldID(tableName, fieldID) };
+                return new object[] { DatabaseHelper.GetMinFieldID(tableName, fieldID, fieldID2, fieldNameValue2) };
             }
 
             StringBuilder sb = new StringBuilder();
@@ -1819,7 +1819,7 @@ namespace ChequebookManager
             }
             if (fieldNameValue.ToString() == "")
             {
-                return new object[] { DatabaseHelper.GetMaxFieldID(tableName, fieldID) };
+                return new object[] { DatabaseHelper.GetMaxFieldID(tableName, fieldID, fieldID2, fieldNameValue2) };
             }
 
             StringBuilder sb = new StringBuilder();
@@ -1857,7 +1857,7 @@ namespace ChequebookManager
 
             if (fieldNameValue.ToString() == "")
             {
-                return new object[] { DatabaseHelper.GetMaxFieldID(tableName, fieldID) };
+                return new object[] { DatabaseHelper.GetMaxFieldID(tableName, fieldID, fieldID2, fieldNameValue2) };
             }
 
             StringBuilder sb = new StringBuilder();
