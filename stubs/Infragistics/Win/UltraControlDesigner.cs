@@ -1,0 +1,44 @@
+// Stand-in for the commercial WinForms control library: base designer of the library's controls.
+using System.Collections;
+using System.Windows.Forms.Design;
+using System.Windows.Forms.Design.Behavior;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// ControlDesigner that adds the control's text baseline as a snap line.
+	/// </summary>
+	public partial class UltraControlDesigner : ControlDesigner
+	{
+		bool designerChangeNotificationsDisabled;
+
+		/// <summary>
+		/// Set while a designer changes many values at once and should not react to each change.
+		/// </summary>
+		protected bool DesignerChangeNotificationsDisabled
+		{
+			get { return this.designerChangeNotificationsDisabled; }
+			set { this.designerChangeNotificationsDisabled = value; }
+		}
+
+		/// <summary>
+		/// The baseline of the control's text, or Default when it has none.
+		/// </summary>
+		protected virtual DefaultableInteger GetTextBaseLine()
+		{
+			return DefaultableInteger.Default;
+		}
+
+		public override IList SnapLines
+		{
+			get
+			{
+				ArrayList lines = new ArrayList(base.SnapLines);
+				DefaultableInteger baseLine = this.GetTextBaseLine();
+				if (!baseLine.IsDefault)
+					lines.Add(new SnapLine(SnapLineType.Baseline, baseLine.Value, SnapLinePriority.Medium));
+				return lines;
+			}
+		}
+	}
+}
