@@ -203,6 +203,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// </summary>
 		class Run
 		{
+			internal int Index;
 			internal string Text;
 			internal Font Font;
 			internal Color ForeColor;
@@ -281,7 +282,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			if (text.Length == 0)
 				return;
-			runs.Add(new Run { Text = WebUtility.HtmlDecode(text), Font = state.Font, ForeColor = state.ForeColor, BackColor = state.BackColor, Href = state.Href, Title = state.Title });
+			runs.Add(new Run { Index = runs.Count, Text = WebUtility.HtmlDecode(text), Font = state.Font, ForeColor = state.ForeColor, BackColor = state.BackColor, Href = state.Href, Title = state.Title });
 		}
 
 		static Color ParseColor(string text)
@@ -418,7 +419,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 						graphics.FillRectangle(back, piece.Bounds);
 				}
 				bool link = run.Href != null;
-				Color color = !this.Enabled ? SystemColors.GrayText : link ? (piece.Run == (this.hotLink == null ? null : this.hotLink.Run) ? Color.Red : Color.Blue) : run.ForeColor;
+				Color color = !this.Enabled ? SystemColors.GrayText : link ? (this.hotLink != null && this.hotLink.Run.Index == run.Index ? Color.Red : Color.Blue) : run.ForeColor;
 				using (Font font = link ? new Font(run.Font, run.Font.Style | FontStyle.Underline) : null)
 				using (SolidBrush brush = new SolidBrush(color))
 					graphics.DrawString(piece.Text, font ?? run.Font, brush, piece.Bounds.Location, format);
@@ -455,11 +456,14 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			base.OnMouseMove(e);
 			Piece link = this.LinkAt(e.Location);
-			if ((link == null ? null : link.Run) == (this.hotLink == null ? null : this.hotLink.Run))
+			if ((link == null ? -1 : link.Run.Index) == (this.hotLink == null ? -1 : this.hotLink.Run.Index))
 				return;
 			this.hotLink = link;
 			this.Cursor = link == null ? Cursors.Default : Cursors.Hand;
-			this.toolTip.SetToolTip(this, link == null ? null : link.Run.Title);
+			if (link == null || string.IsNullOrEmpty(link.Run.Title))
+				this.toolTip.Hide(this);
+			else
+				this.toolTip.Show(link.Run.Title, this, e.X, e.Y + this.Cursor.Size.Height, this.toolTip.AutoPopDelay);
 			this.Invalidate();
 		}
 
@@ -470,7 +474,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			{
 				this.hotLink = null;
 				this.Cursor = Cursors.Default;
-				this.toolTip.SetToolTip(this, null);
+				this.toolTip.Hide(this);
 				this.Invalidate();
 			}
 		}
