@@ -48,6 +48,7 @@ namespace Infragistics.Win.UltraWinToolTip
 		public UltraToolTipManager(IContainer container)
 		{
 			container.Add(this);
+			this.toolTip.ShowAlways = true;
 			this.toolTip.Popup += this.ToolTip_Popup;
 		}
 

@@ -90,13 +90,12 @@ namespace Infragistics.Win.UltraWinGrid
 		public ViewStyleBand ViewStyleBand { get; set; }
 	}
 
-	public partial class BandsCollection : IEnumerable
+	public partial class BandsCollection
 	{
 		internal readonly List<UltraGridBand> list = new List<UltraGridBand>();
 
 		public int Count { get { return this.list.Count; } }
 		public UltraGridBand this[int index] { get { return this.list[index]; } }
-		public IEnumerator GetEnumerator() { return this.list.GetEnumerator(); }
 	}
 
 	/// <summary>
@@ -130,7 +129,6 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		internal readonly List<UltraGridColumn> list = new List<UltraGridColumn>();
 
-		public int Count { get { return this.list.Count; } }
 		public UltraGridColumn this[int index] { get { return this.list[index]; } }
 
 		public UltraGridColumn this[string key]
@@ -270,7 +268,6 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		internal readonly List<UltraGridCell> list = new List<UltraGridCell>();
 
-		public int Count { get { return this.list.Count; } }
 		public UltraGridCell this[int index] { get { return this.list[index]; } }
 		public IEnumerator GetEnumerator() { return this.list.GetEnumerator(); }
 	}

@@ -126,6 +126,7 @@ namespace Infragistics.Win
 		}
 
 		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public string TextHAlignAsString
 		{
 			get { return this.textHAlign.ToString(); }

@@ -29,11 +29,6 @@ namespace Infragistics.Win
 			this.parent = parent;
 		}
 
-		public UIElement Parent
-		{
-			get { return this.parent; }
-		}
-
 		public virtual Control Control
 		{
 			get { return this.parent == null ? null : this.parent.Control; }
@@ -70,7 +65,7 @@ namespace Infragistics.Win
 	/// </summary>
 	public partial class TextUIElement : UIElement
 	{
-		string text;
+		readonly string text;
 		HAlign textHAlign;
 		VAlign textVAlign;
 		bool wrapText;
@@ -78,12 +73,6 @@ namespace Infragistics.Win
 		public TextUIElement(UIElement parent, string text) : base(parent)
 		{
 			this.text = text;
-		}
-
-		public string Text
-		{
-			get { return this.text; }
-			set { this.text = value; }
 		}
 
 		public HAlign TextHAlign

@@ -6,7 +6,7 @@ using System.Windows.Forms.Design.Behavior;
 namespace Infragistics.Win
 {
 	/// <summary>
-	/// ControlDesigner that adds the control's text baseline as a snap line.
+	/// ControlDesigner whose snap lines are the control's edges and its text baseline.
 	/// </summary>
 	public partial class UltraControlDesigner : ControlDesigner
 	{
@@ -33,7 +33,11 @@ namespace Infragistics.Win
 		{
 			get
 			{
-				ArrayList lines = new ArrayList(base.SnapLines);
+				ArrayList lines = new ArrayList();
+				lines.Add(new SnapLine(SnapLineType.Top, 0, SnapLinePriority.Medium));
+				lines.Add(new SnapLine(SnapLineType.Bottom, this.Control.Height - 1, SnapLinePriority.Medium));
+				lines.Add(new SnapLine(SnapLineType.Left, 0, SnapLinePriority.Medium));
+				lines.Add(new SnapLine(SnapLineType.Right, this.Control.Width - 1, SnapLinePriority.Medium));
 				DefaultableInteger baseLine = this.GetTextBaseLine();
 				if (!baseLine.IsDefault)
 					lines.Add(new SnapLine(SnapLineType.Baseline, baseLine.Value, SnapLinePriority.Medium));
