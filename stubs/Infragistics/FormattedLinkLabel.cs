@@ -39,7 +39,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 	/// <summary>
 	/// Shows its Value as formatted text: &lt;font face size color backcolor&gt; changes the font and
-	/// colours, &lt;a href title&gt; makes a link (title as its tooltip) that raises LinkClicked.
+	/// colours, &lt;a href title&gt; makes a link (title as its tooltip) that raises LinkClicked; a
+	/// Value with no &lt;a&gt; tag is a link as a whole.
 	/// </summary>
 	[Designer("Infragistics.Win.FormattedLinkLabel.Design.UltraFormattedLinkLabelDesigner, Infragistics2.Win.v6.2.Design")]
 	[DefaultEvent("LinkClicked")]
@@ -224,7 +225,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 		}
 
 		/// <summary>
-		/// Splits the markup into runs; tags other than a and font are shown as text.
+		/// Splits the markup into runs; tags other than a and font are shown as text. A value
+		/// without any &lt;a&gt; tag is one link as a whole, its text being its href.
 		/// </summary>
 		List<Run> Parse()
 		{
@@ -275,6 +277,12 @@ namespace Infragistics.Win.FormattedLinkLabel
 				states.Push(next);
 			}
 			this.AddText(runs, states.Peek(), markup.Substring(position));
+			if (!runs.Exists(run => run.Href != null))
+			{
+				string text = string.Concat(runs.ConvertAll(run => run.Text).ToArray());
+				foreach (Run run in runs)
+					run.Href = text;
+			}
 			return runs;
 		}
 

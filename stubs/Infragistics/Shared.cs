@@ -46,6 +46,10 @@ namespace Infragistics.Shared
 			return text;
 		}
 
+		/// <summary>
+		/// The caller's strings; for a caller with none of its own (a forwarding method of another
+		/// assembly was inlined into it), those of a loaded assembly that references this library.
+		/// </summary>
 		static ResourceManager Manager(Assembly assembly)
 		{
 			lock (managers)
@@ -53,18 +57,27 @@ namespace Infragistics.Shared
 				ResourceManager manager;
 				if (!managers.TryGetValue(assembly, out manager))
 				{
-					foreach (string resource in assembly.GetManifestResourceNames())
+					manager = StringsOf(assembly);
+					string self = typeof(SR).Assembly.GetName().Name;
+					foreach (Assembly loaded in AppDomain.CurrentDomain.GetAssemblies())
 					{
-						if (resource.EndsWith(".strings.resources", StringComparison.Ordinal))
-						{
-							manager = new ResourceManager(resource.Substring(0, resource.Length - ".resources".Length), assembly);
-							break;
-						}
+						if (manager == null && !loaded.IsDynamic && Array.Exists(loaded.GetReferencedAssemblies(), name => name.Name == self))
+							manager = StringsOf(loaded);
 					}
 					managers[assembly] = manager;
 				}
 				return manager;
 			}
+		}
+
+		static ResourceManager StringsOf(Assembly assembly)
+		{
+			foreach (string resource in assembly.GetManifestResourceNames())
+			{
+				if (resource.EndsWith(".strings.resources", StringComparison.Ordinal))
+					return new ResourceManager(resource.Substring(0, resource.Length - ".resources".Length), assembly);
+			}
+			return null;
 		}
 	}
 
