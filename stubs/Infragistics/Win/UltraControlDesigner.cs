@@ -1,0 +1,48 @@
+// Stand-in for the commercial WinForms control library: base designer of the library's controls.
+using System.Collections;
+using System.Windows.Forms.Design;
+using System.Windows.Forms.Design.Behavior;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// ControlDesigner whose snap lines are the control's edges and its text baseline.
+	/// </summary>
+	public partial class UltraControlDesigner : ControlDesigner
+	{
+		bool designerChangeNotificationsDisabled;
+
+		/// <summary>
+		/// Set while a designer changes many values at once and should not react to each change.
+		/// </summary>
+		protected bool DesignerChangeNotificationsDisabled
+		{
+			get { return this.designerChangeNotificationsDisabled; }
+			set { this.designerChangeNotificationsDisabled = value; }
+		}
+
+		/// <summary>
+		/// The baseline of the control's text, or Default when it has none.
+		/// </summary>
+		protected virtual DefaultableInteger GetTextBaseLine()
+		{
+			return DefaultableInteger.Default;
+		}
+
+		public override IList SnapLines
+		{
+			get
+			{
+				ArrayList lines = new ArrayList();
+				lines.Add(new SnapLine(SnapLineType.Top, 0, SnapLinePriority.Medium));
+				lines.Add(new SnapLine(SnapLineType.Bottom, this.Control.Height - 1, SnapLinePriority.Medium));
+				lines.Add(new SnapLine(SnapLineType.Left, 0, SnapLinePriority.Medium));
+				lines.Add(new SnapLine(SnapLineType.Right, this.Control.Width - 1, SnapLinePriority.Medium));
+				DefaultableInteger baseLine = this.GetTextBaseLine();
+				if (!baseLine.IsDefault)
+					lines.Add(new SnapLine(SnapLineType.Baseline, baseLine.Value, SnapLinePriority.Medium));
+				return lines;
+			}
+		}
+	}
+}
