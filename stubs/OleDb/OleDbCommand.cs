@@ -31,7 +31,8 @@ namespace System.Data.OleDb
         /// </summary>
         public object ExecuteScalar()
         {
-            return ToSqlite().ExecuteScalar();
+            using (SqliteCommand command = ToSqlite())
+                return command.ExecuteScalar();
         }
 
         /// <summary>
@@ -39,13 +40,15 @@ namespace System.Data.OleDb
         /// </summary>
         public int ExecuteNonQuery()
         {
-            return ToSqlite().ExecuteNonQuery();
+            using (SqliteCommand command = ToSqlite())
+                return command.ExecuteNonQuery();
         }
 
         /// <summary>
         /// Outside quoted text: "SELECT TOP n" becomes a LIMIT, CSTR(x) a cast to text, and each
         /// ? or @name takes the next parameter value in order. A quoted date written as
         /// d-M-yyyy H:m:s becomes yyyy-MM-dd HH:mm:ss, which SQLite reads back as that DateTime.
+        /// The caller disposes the command; an undisposed one keeps the file open after Close.
         /// </summary>
         internal SqliteCommand ToSqlite()
         {

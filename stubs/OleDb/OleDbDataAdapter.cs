@@ -14,7 +14,8 @@ namespace System.Data.OleDb
 
         public int Fill(DataSet dataSet)
         {
-            return new SqliteDataAdapter(selectCommand.ToSqlite()).Fill(dataSet);
+            using (SqliteCommand command = selectCommand.ToSqlite())
+                return new SqliteDataAdapter(command).Fill(dataSet);
         }
     }
 }
