@@ -27,6 +27,7 @@ namespace ChequebookManager.Tests
         public void Dispose()
         {
             DatabaseHelper.DBConnection.Close();
+            Application.UserAppDataRegistry.DeleteValue("DBPath", false);
             File.Delete(path);
         }
 
