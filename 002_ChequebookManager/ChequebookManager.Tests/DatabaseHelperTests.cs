@@ -38,13 +38,13 @@ namespace ChequebookManager.Tests
         {
             DataSet data = new DataSet();
             DataTable table = data.Tables.Add();
-            DataRow row = table.NewRow();
+            object[] values = new object[namesAndValues.Length / 2];
             for (int i = 0; i < namesAndValues.Length; i += 2)
             {
                 table.Columns.Add((string)namesAndValues[i], namesAndValues[i + 1].GetType());
-                row[i / 2] = namesAndValues[i + 1];
+                values[i / 2] = namesAndValues[i + 1];
             }
-            table.Rows.Add(row);
+            table.Rows.Add(values);
             return data;
         }
 
