@@ -20,6 +20,7 @@ namespace ChequebookManager
         private System.Windows.Forms.Button buttonLogin;
         private System.Windows.Forms.Label label3;
         private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager1;
+        private Infragistics.Win.FormattedLinkLabel.UltraFormattedLinkLabel ultraFormattedLinkLabel1;
 
         public LoginForm()
         {
@@ -98,6 +99,7 @@ namespace ChequebookManager
             this.buttonLogin = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this.ultraToolTipManager1 = new Infragistics.Win.UltraWinToolTip.UltraToolTipManager(this.components);
+            this.ultraFormattedLinkLabel1 = new Infragistics.Win.FormattedLinkLabel.UltraFormattedLinkLabel();
             this.SuspendLayout();
             // 
             // label2
@@ -154,6 +156,18 @@ namespace ChequebookManager
             // 
             this.ultraToolTipManager1.ContainingControl = this;
             // 
+            // ultraFormattedLinkLabel1
+            // 
+            this.ultraFormattedLinkLabel1.Location = new System.Drawing.Point(12, 90);
+            this.ultraFormattedLinkLabel1.Name = "ultraFormattedLinkLabel1";
+            this.ultraFormattedLinkLabel1.Padding = new System.Drawing.Size(0, 0);
+            this.ultraFormattedLinkLabel1.Size = new System.Drawing.Size(140, 18);
+            this.ultraFormattedLinkLabel1.TabIndex = 7;
+            this.ultraFormattedLinkLabel1.TabStop = true;
+            this.ultraFormattedLinkLabel1.TreatValueAs = Infragistics.Win.FormattedLinkLabel.TreatValueAs.FormattedText;
+            this.ultraFormattedLinkLabel1.Value = "Create a new database";
+            this.ultraFormattedLinkLabel1.LinkClicked += new Infragistics.Win.FormattedLinkLabel.LinkClickedEventHandler(this.ultraFormattedLinkLabel1_LinkClicked);
+            // 
             // LoginForm
             // 
             this.AcceptButton = this.buttonLogin;
@@ -162,6 +176,7 @@ namespace ChequebookManager
             this.BackColor = System.Drawing.Color.WhiteSmoke;
             this.CancelButton = this.buttonCancel;
             this.ClientSize = new System.Drawing.Size(354, 125);
+            this.Controls.Add(this.ultraFormattedLinkLabel1);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.buttonLogin);
             this.Controls.Add(this.buttonCancel);
