@@ -134,8 +134,7 @@ namespace ChequebookManager
                     if (saved)
                     {
                         chequeID = int.Parse(DatabaseHelper.GetLastID("Cheque", "ID").ToString());
-                        // UpdateNextVoucherNumber stores the number it is given.
-                        DatabaseHelper.UpdateNextVoucherNumber(int.Parse(numericVoucherNumber.Value.ToString()) + 1);
+                        DatabaseHelper.UpdateNextVoucherNumber(int.Parse(numericVoucherNumber.Value.ToString()));
                     }
                 }
                 else

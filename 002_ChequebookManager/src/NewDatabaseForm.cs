@@ -49,7 +49,6 @@ namespace ChequebookManager
                 string sourceDB = Path.GetDirectoryName(Application.ExecutablePath) + @"\" + "dbschem.mdb";
                 File.Copy(sourceDB, textBoxFileName.Text, true);
                 Application.UserAppDataRegistry.SetValue("DBPath", textBoxFileName.Text);
-                MessageBox.Show("The new database has been created. It is used from the next login.", "New Database", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.DialogResult = DialogResult.OK;
                 Close();
             }
