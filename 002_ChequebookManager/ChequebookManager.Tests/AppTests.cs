@@ -1,0 +1,164 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Xunit;
+
+namespace ChequebookManager.Tests
+{
+    /// <summary>
+    /// The main window, the cheque form, the new-database dialog and cheque printing as a user
+    /// drives them, on a fresh copy of the shipped dbschem.mdb. Forms are shown modeless.
+    /// </summary>
+    [Collection("Database")]
+    public class AppTests : IDisposable
+    {
+        private string path = Path.GetTempFileName();
+
+        public AppTests()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dbschem.mdb"), path, true);
+            Application.UserAppDataRegistry.SetValue("DBPath", path);
+            DatabaseHelper.DBConnection.Close();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+            {
+                open.Dispose();
+            }
+            DatabaseHelper.DBConnection.Close();
+            foreach (string name in new[] { "DBPath", "MarginsLeft", "MarginsTop" })
+            {
+                Application.UserAppDataRegistry.DeleteValue(name, false);
+            }
+            File.Delete(path);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Enters a new cheque in the cheque form and saves it; returns the form.
+        /// </summary>
+        private static CheckDetailsForm EnterCheque(string payee, string amount, bool acPayee)
+        {
+            CheckDetailsForm form = new CheckDetailsForm();
+            form.NewCheck();
+            form.Show();
+            Find<PayeeCombo>(form, "comboPayee").Text = payee;
+            Find<TextBox>(form, "textBoxAmount").Text = amount;
+            Find<CheckBox>(form, "checkBoxACPayee").Checked = acPayee;
+            Find<Button>(form, "buttonSave").PerformClick();
+            return form;
+        }
+
+        [Theory]
+        [InlineData("1234.5", "***One Thousand And Two Hundred Thirty Four Dollar And Fifty Cent Only***")]
+        [InlineData("1000005", "***One Million And Five Dollar And Zero Cent Only***")]
+        [InlineData("0.07", "***Zero Dollar And Seven Cent Only***")]
+        public void AmountInWords(string amount, string words)
+        {
+            string text = Regex.Replace(UILib.GetAmountInWords(decimal.Parse(amount)), " +", " ");
+            Assert.Equal(words, text.Replace("*** ", "***"));
+        }
+
+        [Fact]
+        public void ChequeIsListedReopenedFromTheMainWindowAndChanged()
+        {
+            formMain main = new formMain();
+            main.Show();
+            int voucher = DatabaseHelper.GetNextVoucherNumber();
+            EnterCheque("Acme Ltd", "1234.50", false);
+
+            ReportGrid grid = Find<ReportGrid>(main, "reportGridCheques");
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal("Acme Ltd", grid.Rows[0].Cells["Payee Name"].Value.ToString());
+            Assert.Equal(voucher + 1, DatabaseHelper.GetNextVoucherNumber());
+
+            grid.ActiveRow = grid.Rows[0];
+            main.MainMenuStrip.Items.Find("toolStripMenuItemOpen", true)[0].PerformClick();
+            Assert.Equal("Acme Ltd", Find<PayeeCombo>(UILib.ChequeForm, "comboPayee").Text);
+            Find<TextBox>(UILib.ChequeForm, "textBoxAmount").Text = "99";
+            Find<Button>(UILib.ChequeForm, "buttonSave").PerformClick();
+
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal(99m, decimal.Parse(grid.Rows[0].Cells["Amount"].Value.ToString()));
+            Assert.Equal(voucher + 1, DatabaseHelper.GetNextVoucherNumber());
+        }
+
+        [Fact]
+        public void NewDatabaseIsTheOneTheNextLoginOpens()
+        {
+            EnterCheque("Acme Ltd", "10", false);
+            string created = path + ".new.mdb";
+            NewDatabaseForm form = new NewDatabaseForm();
+            form.Show();
+            Find<TextBox>(form, "textBoxFileName").Text = created;
+            Find<Button>(form, "buttonCreate").PerformClick();
+
+            try
+            {
+                Assert.Equal(created, Application.UserAppDataRegistry.GetValue("DBPath"));
+                Assert.True(DatabaseHelper.Login(""));
+                Assert.Equal(0, DatabaseHelper.GetChecksCount());
+            }
+            finally
+            {
+                DatabaseHelper.DBConnection.Close();
+                File.Delete(created);
+            }
+        }
+
+        /// <summary>
+        /// The A/C payee stamp, made black here, lands in the template's slot moved by the margins
+        /// set in PrintMarginSetupForm. The page is drawn at 96 dpi by a preview controller.
+        /// </summary>
+        [Fact]
+        public void ChequePrintsTheStampInItsSlotMovedByTheMargins()
+        {
+            Process.Start("sh", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/printer/start-printer.sh")).WaitForExit();
+            PrintTemplateDetailsForm template = new PrintTemplateDetailsForm();
+            template.Show();
+            Find<TextBox>(template, "textBoxName").Text = "Bank";
+            Find<Button>(template, "buttonSave").PerformClick();
+            EnterCheque("Acme Ltd", "10", true);
+
+            PrintMarginSetupForm margins = new PrintMarginSetupForm();
+            margins.Show();
+            Find<UltraNumericEditor>(margins, "textBoxLeftMargin").Value = 10;
+            Find<UltraNumericEditor>(margins, "textBoxTopMargin").Value = 5;
+            Find<Button>(margins, "buttonOK").PerformClick();
+
+            PrintCheckForm print = new PrintCheckForm();
+            print.CheckData = DatabaseHelper.GetCheckByID(int.Parse(DatabaseHelper.GetLastID("Cheque", "ID").ToString()));
+            print.Show();
+            Find<TemplateCombo>(print, "comboTemplate").SelectedID = "Bank";
+            Find<RadioButton>(print, "radioButtonPortrait").Checked = true;
+            Find<CheckBox>(print, "checkBoxPrintVoucher").Checked = false;
+            Bitmap black = new Bitmap(8, 8);
+            Graphics.FromImage(black).Clear(Color.Black);
+            Find<PictureBox>(print, "pictureBoxACPayee").Image = black;
+            PrintDocument document = (PrintDocument)typeof(PrintCheckForm).GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
+            PreviewPrintController preview = new PreviewPrintController();
+            document.PrintController = preview;
+            Find<Button>(print, "button1").PerformClick();
+
+            Bitmap page = (Bitmap)preview.GetPreviewPageInfo()[0].Image;
+            Point first = Enumerable.Range(0, page.Height * page.Width).Select(i => new Point(i % page.Width, i / page.Width))
+                .First(p => page.GetPixel(p.X, p.Y).R < 128);
+            PrintObject stamp = new TemplateComponent().Stamp;
+            Assert.InRange(first.X, Math.Floor((stamp.Left + 10) * 96 / 25.4), Math.Ceiling((stamp.Left + 10) * 96 / 25.4));
+            Assert.InRange(first.Y, Math.Floor((stamp.Top + 5) * 96 / 25.4), Math.Ceiling((stamp.Top + 5) * 96 / 25.4));
+        }
+    }
+}
