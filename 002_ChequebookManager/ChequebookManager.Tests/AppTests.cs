@@ -19,11 +19,12 @@ namespace ChequebookManager.Tests
     [Collection("Database")]
     public class AppTests : IDisposable
     {
+        private static string folder = Path.GetDirectoryName(typeof(AppTests).Assembly.Location);
         private string path = Path.GetTempFileName();
 
         public AppTests()
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dbschem.mdb"), path, true);
+            File.Copy(Path.Combine(folder, "dbschem.mdb"), path, true);
             Application.UserAppDataRegistry.SetValue("DBPath", path);
             DatabaseHelper.DBConnection.Close();
         }
@@ -82,7 +83,7 @@ namespace ChequebookManager.Tests
 
             ReportGrid grid = Find<ReportGrid>(main, "reportGridCheques");
             Assert.Equal(1, grid.Rows.Count);
-            Assert.Equal("Acme Ltd", grid.Rows[0].Cells["Payee Name"].Value.ToString());
+            Assert.Equal("Acme Ltd", grid.Rows[0].Cells[3].Value.ToString());
             Assert.Equal(voucher + 1, DatabaseHelper.GetNextVoucherNumber());
 
             grid.ActiveRow = grid.Rows[0];
@@ -92,7 +93,7 @@ namespace ChequebookManager.Tests
             Find<Button>(UILib.ChequeForm, "buttonSave").PerformClick();
 
             Assert.Equal(1, grid.Rows.Count);
-            Assert.Equal(99m, decimal.Parse(grid.Rows[0].Cells["Amount"].Value.ToString()));
+            Assert.Equal(99m, decimal.Parse(grid.Rows[0].Cells[4].Value.ToString()));
             Assert.Equal(voucher + 1, DatabaseHelper.GetNextVoucherNumber());
         }
 
@@ -126,7 +127,7 @@ namespace ChequebookManager.Tests
         [Fact]
         public void ChequePrintsTheStampInItsSlotMovedByTheMargins()
         {
-            Process.Start("sh", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/printer/start-printer.sh")).WaitForExit();
+            Process.Start("sh", Path.Combine(folder, "../../../../../stubs/printer/start-printer.sh")).WaitForExit();
             PrintTemplateDetailsForm template = new PrintTemplateDetailsForm();
             template.Show();
             Find<TextBox>(template, "textBoxName").Text = "Bank";

@@ -87,7 +87,7 @@ namespace ChequebookManager
             if (reportGridCheques.ActiveRow == null)
                 return;
 
-            OpenCheque(int.Parse(reportGridCheques.ActiveRow.Cells["ID"].Value.ToString()));
+            OpenCheque(int.Parse(reportGridCheques.ActiveRow.Cells[0].Value.ToString()));
         }
 
         private void formMain_Load(object sender, EventArgs e)
