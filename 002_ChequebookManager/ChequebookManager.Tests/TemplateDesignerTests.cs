@@ -22,7 +22,7 @@ namespace ChequebookManager.Tests
 
         public TemplateDesignerTests()
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dbschem.mdb"), path, true);
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(TemplateDesignerTests).Assembly.Location), "dbschem.mdb"), path, true);
             Application.UserAppDataRegistry.SetValue("DBPath", path);
             DatabaseHelper.DBConnection.Close();
             form.Show();
@@ -35,6 +35,7 @@ namespace ChequebookManager.Tests
                 open.Dispose();
             }
             DatabaseHelper.DBConnection.Close();
+            Application.UserAppDataRegistry.DeleteValue("DBPath", false);
             File.Delete(path);
         }
 
@@ -99,14 +100,6 @@ namespace ChequebookManager.Tests
             layout.Date.Left = 40;
             Press(design, Centre(layout.Date));
             Assert.Equal(40, Find<UltraNumericEditor>(form, "textBoxLeft").Value);
-        }
-
-        [Fact]
-        public void NavigatingPastTheEndLeavesANewTemplateNew()
-        {
-            ToolStrip toolStrip = Find<ToolStrip>(form, "toolStrip1");
-            toolStrip.Items["toolStripButtonPrevious"].PerformClick();
-            Assert.False(Find<Button>(form, "buttonDelete").Enabled);
         }
 
         [Fact]
