@@ -111,6 +111,7 @@ namespace ChequebookManager
             // 
             // reportGridTemplates
             // 
+            this.reportGridTemplates.DisplayLayout.Override.DefaultColWidth = 300;
             this.reportGridTemplates.Dock = System.Windows.Forms.DockStyle.Fill;
             this.reportGridTemplates.Location = new System.Drawing.Point(0, 0);
             this.reportGridTemplates.Name = "reportGridTemplates";
