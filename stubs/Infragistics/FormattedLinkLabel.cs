@@ -39,7 +39,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 	/// <summary>
 	/// Shows its Value as formatted text: &lt;font face size color backcolor&gt; changes the font and
-	/// colours, &lt;a href title&gt; makes a link (title as its tooltip) that raises LinkClicked.
+	/// colours, &lt;a href title&gt; makes a link (title as its tooltip) that raises LinkClicked; a
+	/// Value with no &lt;a&gt; tag is a link as a whole.
 	/// </summary>
 	[Designer("Infragistics.Win.FormattedLinkLabel.Design.UltraFormattedLinkLabelDesigner, Infragistics2.Win.v6.2.Design")]
 	[DefaultEvent("LinkClicked")]
@@ -203,6 +204,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// </summary>
 		class Run
 		{
+			internal int Index;
 			internal string Text;
 			internal Font Font;
 			internal Color ForeColor;
@@ -223,7 +225,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 		}
 
 		/// <summary>
-		/// Splits the markup into runs; tags other than a and font are shown as text.
+		/// Splits the markup into runs; tags other than a and font are shown as text. A value
+		/// without any &lt;a&gt; tag is one link as a whole, its text being its href.
 		/// </summary>
 		List<Run> Parse()
 		{
@@ -274,6 +277,12 @@ namespace Infragistics.Win.FormattedLinkLabel
 				states.Push(next);
 			}
 			this.AddText(runs, states.Peek(), markup.Substring(position));
+			if (!runs.Exists(run => run.Href != null))
+			{
+				string text = string.Concat(runs.ConvertAll(run => run.Text).ToArray());
+				foreach (Run run in runs)
+					run.Href = text;
+			}
 			return runs;
 		}
 
@@ -281,7 +290,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			if (text.Length == 0)
 				return;
-			runs.Add(new Run { Text = WebUtility.HtmlDecode(text), Font = state.Font, ForeColor = state.ForeColor, BackColor = state.BackColor, Href = state.Href, Title = state.Title });
+			runs.Add(new Run { Index = runs.Count, Text = WebUtility.HtmlDecode(text), Font = state.Font, ForeColor = state.ForeColor, BackColor = state.BackColor, Href = state.Href, Title = state.Title });
 		}
 
 		static Color ParseColor(string text)
@@ -418,7 +427,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 						graphics.FillRectangle(back, piece.Bounds);
 				}
 				bool link = run.Href != null;
-				Color color = !this.Enabled ? SystemColors.GrayText : link ? (piece.Run == (this.hotLink == null ? null : this.hotLink.Run) ? Color.Red : Color.Blue) : run.ForeColor;
+				Color color = !this.Enabled ? SystemColors.GrayText : link ? (this.hotLink != null && this.hotLink.Run.Index == run.Index ? Color.Red : Color.Blue) : run.ForeColor;
 				using (Font font = link ? new Font(run.Font, run.Font.Style | FontStyle.Underline) : null)
 				using (SolidBrush brush = new SolidBrush(color))
 					graphics.DrawString(piece.Text, font ?? run.Font, brush, piece.Bounds.Location, format);
@@ -455,11 +464,14 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			base.OnMouseMove(e);
 			Piece link = this.LinkAt(e.Location);
-			if ((link == null ? null : link.Run) == (this.hotLink == null ? null : this.hotLink.Run))
+			if ((link == null ? -1 : link.Run.Index) == (this.hotLink == null ? -1 : this.hotLink.Run.Index))
 				return;
 			this.hotLink = link;
 			this.Cursor = link == null ? Cursors.Default : Cursors.Hand;
-			this.toolTip.SetToolTip(this, link == null ? null : link.Run.Title);
+			if (link == null || string.IsNullOrEmpty(link.Run.Title))
+				this.toolTip.Hide(this);
+			else
+				this.toolTip.Show(link.Run.Title, this, e.X, e.Y + this.Cursor.Size.Height, this.toolTip.AutoPopDelay);
 			this.Invalidate();
 		}
 
@@ -470,7 +482,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			{
 				this.hotLink = null;
 				this.Cursor = Cursors.Default;
-				this.toolTip.SetToolTip(this, null);
+				this.toolTip.Hide(this);
 				this.Invalidate();
 			}
 		}
