@@ -317,12 +317,13 @@ namespace ChequebookManager
                 currentData = data;
                 FillData();
                 // The dirty flags must be reset after FillData, not before. FillData sets the
-                // margin editors, and their ValueChanged handlers mark the template dirty again.
+                // margin editors, and their ValueChanged handlers mark the template dirty again;
+                // SelectSetupField likewise fills the field panel's editors.
                 IsNewRecord = false;
                 isTemplateDirty = false;
-                formManager.ResetDirty();
                 SelectObject();
                 SelectSetupField();
+                formManager.ResetDirty();
                 pictureBoxDesign.Refresh();
             }
             catch (Exception er)
