@@ -92,6 +92,7 @@ namespace ChequebookManager.Tests
             Assert.Equal(layout.Payee.Top, Convert.ToInt32(row["PayeeTop"]));
             Assert.Equal(3, Convert.ToInt32(row["LeftMargin"]));
             Assert.Equal("", Find<TextBox>(form, "textBoxName").Text);
+            Assert.Equal(0, Find<UltraNumericEditor>(form, "textBoxLeftMargin").Value);
 
             form.LoadData("Bank");
             Assert.Equal("Bank", Find<TextBox>(form, "textBoxName").Text);

@@ -636,6 +636,8 @@ namespace ChequebookManager
         {
             textBoxName.Clear();
             currentTemplate = new TemplateComponent();
+            textBoxLeftMargin.Value = currentTemplate.LeftMargin;
+            textBoxTopMargin.Value = currentTemplate.TopMargin;
             DesignObject = DesignObjects.None;
             pictureBoxDesign.Refresh();
             isTemplateDirty = false;
