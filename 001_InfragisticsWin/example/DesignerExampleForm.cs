@@ -1,0 +1,163 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using Infragistics.Win.FormattedLinkLabel;
+using Infragistics.Win.UltraWinListView;
+
+namespace Infragistics.Win.Design.Example
+{
+	/// <summary>
+	/// The host's part of a forms designer: a design surface with a form on which one
+	/// UltraListView and one UltraFormattedLinkLabel are created through the designer host, and,
+	/// for the selected control, its designer's verbs and smart-tag items.
+	/// </summary>
+	internal class DesignerExampleForm : Form
+	{
+		#region Member variables
+
+		private DesignSurface surface;
+		private IDesignerHost host;
+		private ISelectionService selectionService;
+		private FlowLayoutPanel commandsPanel;
+		private PropertyGrid smartTagGrid;
+
+		#endregion // Member variables
+
+		#region Constructor
+
+		public DesignerExampleForm()
+		{
+			this.Text = "Designer Example";
+			this.ClientSize = new Size( 1000, 640 );
+
+			this.surface = new DesignSurface();
+			this.surface.ServiceContainer.AddService( typeof( IUIService ), new UIService( this ) );
+			this.surface.BeginLoad( typeof( Form ) );
+			this.host = (IDesignerHost)this.surface.GetService( typeof( IDesignerHost ) );
+			this.selectionService = (ISelectionService)this.surface.GetService( typeof( ISelectionService ) );
+			((Form)this.host.RootComponent).Size = new Size( 600, 560 );
+
+			this.AddControl( typeof( UltraListView ), "ultraListView1", new Point( 16, 16 ) );
+			this.AddControl( typeof( UltraFormattedLinkLabel ), "ultraFormattedLinkLabel1", new Point( 16, 320 ) );
+
+			Control view = (Control)this.surface.View;
+			view.Dock = DockStyle.Fill;
+
+			this.smartTagGrid = new PropertyGrid();
+			this.smartTagGrid.Dock = DockStyle.Fill;
+			this.smartTagGrid.PropertySort = PropertySort.NoSort;
+			this.smartTagGrid.ToolbarVisible = false;
+
+			this.commandsPanel = new FlowLayoutPanel();
+			this.commandsPanel.Dock = DockStyle.Top;
+			this.commandsPanel.AutoSize = true;
+			this.commandsPanel.FlowDirection = FlowDirection.TopDown;
+
+			Panel smartTagPanel = new Panel();
+			smartTagPanel.Dock = DockStyle.Right;
+			smartTagPanel.Width = 360;
+			smartTagPanel.Controls.Add( this.smartTagGrid );
+			smartTagPanel.Controls.Add( this.commandsPanel );
+
+			this.Controls.Add( view );
+			this.Controls.Add( smartTagPanel );
+
+			this.selectionService.SelectionChanged += new EventHandler( this.OnSelectionChanged );
+			((IComponentChangeService)this.surface.GetService( typeof( IComponentChangeService ) )).ComponentChanged += new ComponentChangedEventHandler( this.OnComponentChanged );
+		}
+
+		#endregion // Constructor
+
+		#region AddControl
+
+		/// <summary>
+		/// Does what a toolbox does on a drop: the host creates the control (and its designer, from
+		/// the control's Designer attribute), the control goes on the form, and its designer
+		/// initializes it as a new component.
+		/// </summary>
+		private void AddControl( Type type, string name, Point location )
+		{
+			Control control = (Control)this.host.CreateComponent( type, name );
+			control.Location = location;
+			((Control)this.host.RootComponent).Controls.Add( control );
+			((IComponentInitializer)this.host.GetDesigner( control )).InitializeNewComponent( null );
+		}
+
+		#endregion // AddControl
+
+		#region ShowSmartTag
+
+		/// <summary>
+		/// Shows the selected control's verbs and method items as links, and its property items in
+		/// the property grid (which opens their editors).
+		/// </summary>
+		private void ShowSmartTag()
+		{
+			this.commandsPanel.Controls.Clear();
+
+			IComponent component = this.selectionService.PrimarySelection as IComponent;
+			ComponentDesigner designer = component != null ? this.host.GetDesigner( component ) as ComponentDesigner : null;
+			SmartTagItems items = new SmartTagItems();
+			if ( designer != null )
+			{
+				foreach ( DesignerVerb verb in designer.Verbs )
+				{
+					DesignerVerb verbToInvoke = verb;
+					this.AddCommand( verb.Text, delegate { verbToInvoke.Invoke(); } );
+				}
+
+				foreach ( DesignerActionList actionList in designer.ActionLists )
+				{
+					foreach ( DesignerActionItem item in actionList.GetSortedActionItems() )
+					{
+						if ( item is DesignerActionPropertyItem )
+							items.Add( actionList, (DesignerActionPropertyItem)item );
+						else if ( item is DesignerActionMethodItem )
+						{
+							// The item is called as the smart-tag panel calls it: by the method's name on
+							// its action list.
+							DesignerActionList owner = actionList;
+							string methodName = item.MemberName;
+							this.AddCommand( item.DisplayName, delegate { owner.GetType().GetMethod( methodName ).Invoke( owner, null ); } );
+						}
+					}
+				}
+			}
+
+			this.smartTagGrid.SelectedObject = items;
+		}
+
+		private void AddCommand( string text, LinkLabelLinkClickedEventHandler handler )
+		{
+			LinkLabel link = new LinkLabel();
+			link.AutoSize = true;
+			link.Text = text;
+			link.LinkClicked += handler;
+			this.commandsPanel.Controls.Add( link );
+		}
+
+		#endregion // ShowSmartTag
+
+		#region Event handlers
+
+		private void OnSelectionChanged( object sender, EventArgs e )
+		{
+			this.ShowSmartTag();
+		}
+
+		/// <summary>
+		/// The items shown depend on the control's values (the list view's View), so the panel is
+		/// built again after each change of the selected control, once the change is over.
+		/// </summary>
+		private void OnComponentChanged( object sender, ComponentChangedEventArgs e )
+		{
+			if ( e.Component == this.selectionService.PrimarySelection )
+				this.BeginInvoke( new MethodInvoker( this.ShowSmartTag ) );
+		}
+
+		#endregion // Event handlers
+	}
+}
