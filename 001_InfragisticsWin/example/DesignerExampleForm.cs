@@ -33,8 +33,9 @@ namespace Infragistics.Win.Design.Example
 			this.Text = "Designer Example";
 			this.ClientSize = new Size( 1000, 640 );
 
-			this.surface = new DesignSurface();
-			this.surface.ServiceContainer.AddService( typeof( IUIService ), new UIService( this ) );
+			ServiceContainer hostServices = new ServiceContainer();
+			hostServices.AddService( typeof( IUIService ), new UIService( this ) );
+			this.surface = new DesignSurface( hostServices );
 			this.surface.BeginLoad( typeof( Form ) );
 			this.host = (IDesignerHost)this.surface.GetService( typeof( IDesignerHost ) );
 			this.selectionService = (ISelectionService)this.surface.GetService( typeof( ISelectionService ) );
@@ -120,7 +121,7 @@ namespace Infragistics.Win.Design.Example
 							// The item is called as the smart-tag panel calls it: by the method's name on
 							// its action list.
 							DesignerActionList owner = actionList;
-							string methodName = item.MemberName;
+							string methodName = ((DesignerActionMethodItem)item).MemberName;
 							this.AddCommand( item.DisplayName, delegate { owner.GetType().GetMethod( methodName ).Invoke( owner, null ); } );
 						}
 					}
