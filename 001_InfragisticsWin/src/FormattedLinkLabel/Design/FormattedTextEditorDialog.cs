@@ -94,7 +94,9 @@ namespace Infragistics.Win.FormattedLinkLabel.Design
 				this.btnHyperlink,
 				this.txtValue});
 			this.pnlEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlEdit.Location = new System.Drawing.Point(1, 19);
 			this.pnlEdit.Name = "pnlEdit";
+			this.pnlEdit.Size = new System.Drawing.Size(544, 180);
 			this.pnlEdit.TabIndex = 0;
 			// 
 			// btnFont
@@ -133,7 +135,9 @@ namespace Infragistics.Win.FormattedLinkLabel.Design
 			// 
 			this.ugbPreview.Controls.Add(this.pnlPreview);
 			this.ugbPreview.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.ugbPreview.Location = new System.Drawing.Point(0, 200);
 			this.ugbPreview.Name = "ugbPreview";
+			this.ugbPreview.Size = new System.Drawing.Size(546, 128);
 			this.ugbPreview.SupportThemes = false;
 			this.ugbPreview.TabIndex = 1;
 			this.ugbPreview.Text = "Preview";
@@ -142,13 +146,16 @@ namespace Infragistics.Win.FormattedLinkLabel.Design
 			// 
 			this.pnlPreview.Controls.Add(this.lblPreview);
 			this.pnlPreview.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlPreview.Location = new System.Drawing.Point(1, 19);
 			this.pnlPreview.Name = "pnlPreview";
+			this.pnlPreview.Size = new System.Drawing.Size(544, 108);
 			this.pnlPreview.TabIndex = 0;
 			// 
 			// lblPreview
 			// 
 			this.lblPreview.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.lblPreview.Name = "lblPreview";
+			this.lblPreview.Size = new System.Drawing.Size(544, 108);
 			this.lblPreview.TabIndex = 0;
 			// 
 			// pnlButtons
@@ -157,6 +164,7 @@ namespace Infragistics.Win.FormattedLinkLabel.Design
 				this.btnOK,
 				this.btnCancel});
 			this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.pnlButtons.Location = new System.Drawing.Point(0, 328);
 			this.pnlButtons.Name = "pnlButtons";
 			this.pnlButtons.Size = new System.Drawing.Size(546, 48);
 			this.pnlButtons.TabIndex = 2;

@@ -371,12 +371,18 @@ namespace Infragistics.Win.UltraWinListView.Design
 			this.itemsTable = table;
 			this.itemsView = new DataView( table );
 			this.gridItems.Tag = this.listView.SubItemColumns.Count == 0;
+
+			// Binding activates the grid's first row; the selected item's row is activated again,
+			// at the item's position since the new view is unsorted.
+			UltraListViewItem selected = this.selectedItem;
 			this.gridItems.DataSource = this.itemsView;
 
-			// The new view is unsorted, so the selected item's row is at the item's position.
-			int index = this.IndexOfItem( this.selectedItem );
+			int index = this.IndexOfItem( selected );
 			if ( index >= 0 )
+			{
+				this.selectedItem = selected;
 				this.gridItems.ActiveRow = this.gridItems.Rows[ index ];
+			}
 
 			this.pgItem.SelectedObject = this.selectedItem == null ? null : new ListViewItemCustomTypeDescriptor( this.selectedItem );
 		}
