@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
@@ -41,8 +42,8 @@ namespace Infragistics.Win.Design.Example
 			this.selectionService = (ISelectionService)this.surface.GetService( typeof( ISelectionService ) );
 			((Form)this.host.RootComponent).Size = new Size( 600, 560 );
 
-			this.AddControl( typeof( UltraListView ), "ultraListView1", new Point( 16, 16 ) );
-			this.AddControl( typeof( UltraFormattedLinkLabel ), "ultraFormattedLinkLabel1", new Point( 16, 320 ) );
+			this.AddControl( typeof( UltraListView ), "ultraListView1", new Rectangle( 16, 16, 400, 240 ) );
+			this.AddControl( typeof( UltraFormattedLinkLabel ), "ultraFormattedLinkLabel1", new Rectangle( 16, 300, 400, 60 ) );
 
 			Control view = (Control)this.surface.View;
 			view.Dock = DockStyle.Fill;
@@ -76,15 +77,16 @@ namespace Infragistics.Win.Design.Example
 
 		/// <summary>
 		/// Does what a toolbox does on a drop: the host creates the control (and its designer, from
-		/// the control's Designer attribute), the control goes on the form, and its designer
-		/// initializes it as a new component.
+		/// the control's Designer attribute), and the designer initializes it as a new component
+		/// whose parent is the form, in the rectangle drawn for it.
 		/// </summary>
-		private void AddControl( Type type, string name, Point location )
+		private void AddControl( Type type, string name, Rectangle bounds )
 		{
 			Control control = (Control)this.host.CreateComponent( type, name );
-			control.Location = location;
-			((Control)this.host.RootComponent).Controls.Add( control );
-			((IComponentInitializer)this.host.GetDesigner( control )).InitializeNewComponent( null );
+			control.Bounds = bounds;
+			Hashtable defaultValues = new Hashtable();
+			defaultValues[ "Parent" ] = this.host.RootComponent;
+			((IComponentInitializer)this.host.GetDesigner( control )).InitializeNewComponent( defaultValues );
 		}
 
 		#endregion // AddControl
