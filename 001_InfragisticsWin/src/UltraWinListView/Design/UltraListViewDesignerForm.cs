@@ -413,11 +413,12 @@ namespace Infragistics.Win.UltraWinListView.Design
 		{
 			// The new column gets the first free key of the form "Column1", "Column2", ...
 			int number = this.listView.SubItemColumns.Count + 1;
-			while ( this.listView.SubItemColumns[ SR.GetString( "UltraListViewDesignerForm_NewColumn_Key", number ) ] != null )
-				number++;
+			string key = SR.GetString( "UltraListViewDesignerForm_NewColumn_Key", number );
+			while ( this.listView.SubItemColumns[ key ] != null )
+				key = SR.GetString( "UltraListViewDesignerForm_NewColumn_Key", ++number );
 
 			UltraListViewSubItemColumn column = null;
-			this.ChangeListView( "SubItemColumns", delegate { column = this.listView.SubItemColumns.Add( SR.GetString( "UltraListViewDesignerForm_NewColumn_Key", number ) ); } );
+			this.ChangeListView( "SubItemColumns", delegate { column = this.listView.SubItemColumns.Add( key ); } );
 
 			this.FillColumns( column );
 			this.FillItems();
