@@ -22,6 +22,7 @@ namespace Infragistics.Win.Design.Example
 		private DesignSurface surface;
 		private IDesignerHost host;
 		private ISelectionService selectionService;
+		private ComboBox componentsComboBox;
 		private FlowLayoutPanel commandsPanel;
 		private PropertyGrid smartTagGrid;
 
@@ -53,6 +54,15 @@ namespace Infragistics.Win.Design.Example
 			this.smartTagGrid.PropertySort = PropertySort.NoSort;
 			this.smartTagGrid.ToolbarVisible = false;
 
+			// Mono's designer does not route clicks on a control's inner controls (the list view's
+			// list) to the designer, so a control can also be selected by its name here.
+			this.componentsComboBox = new ComboBox();
+			this.componentsComboBox.Dock = DockStyle.Top;
+			this.componentsComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+			foreach ( Control control in ((Control)this.host.RootComponent).Controls )
+				this.componentsComboBox.Items.Add( control.Site.Name );
+			this.componentsComboBox.SelectedIndexChanged += new EventHandler( this.OnComponentsComboBoxSelectedIndexChanged );
+
 			this.commandsPanel = new FlowLayoutPanel();
 			this.commandsPanel.Dock = DockStyle.Top;
 			this.commandsPanel.AutoSize = true;
@@ -63,6 +73,7 @@ namespace Infragistics.Win.Design.Example
 			smartTagPanel.Width = 360;
 			smartTagPanel.Controls.Add( this.smartTagGrid );
 			smartTagPanel.Controls.Add( this.commandsPanel );
+			smartTagPanel.Controls.Add( this.componentsComboBox );
 
 			this.Controls.Add( view );
 			this.Controls.Add( smartTagPanel );
@@ -145,6 +156,11 @@ namespace Infragistics.Win.Design.Example
 		#endregion // ShowSmartTag
 
 		#region Event handlers
+
+		private void OnComponentsComboBoxSelectedIndexChanged( object sender, EventArgs e )
+		{
+			this.selectionService.SetSelectedComponents( new object[] { this.host.Container.Components[ (string)this.componentsComboBox.SelectedItem ] } );
+		}
 
 		private void OnSelectionChanged( object sender, EventArgs e )
 		{
