@@ -51,7 +51,6 @@ namespace Infragistics.Win.Design.Example
 
 			this.smartTagGrid = new PropertyGrid();
 			this.smartTagGrid.Dock = DockStyle.Fill;
-			this.smartTagGrid.PropertySort = PropertySort.NoSort;
 			this.smartTagGrid.ToolbarVisible = false;
 
 			// Mono's designer does not route clicks on a control's inner controls (the list view's
@@ -169,7 +168,9 @@ namespace Infragistics.Win.Design.Example
 
 		/// <summary>
 		/// The items shown depend on the control's values (the list view's View), so the panel is
-		/// built again after each change of the selected control, once the change is over.
+		/// built again after each change of the selected control, once the change is over. (Mono's
+		/// DesignerActionUIService, through which an action list asks for this, cannot be offered:
+		/// it has no public constructor and its Refresh is not implemented.)
 		/// </summary>
 		private void OnComponentChanged( object sender, ComponentChangedEventArgs e )
 		{
