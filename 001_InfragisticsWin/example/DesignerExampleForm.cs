@@ -22,6 +22,7 @@ namespace Infragistics.Win.Design.Example
 		private DesignSurface surface;
 		private IDesignerHost host;
 		private ISelectionService selectionService;
+		private ComboBox componentsComboBox;
 		private FlowLayoutPanel commandsPanel;
 		private PropertyGrid smartTagGrid;
 
@@ -50,8 +51,16 @@ namespace Infragistics.Win.Design.Example
 
 			this.smartTagGrid = new PropertyGrid();
 			this.smartTagGrid.Dock = DockStyle.Fill;
-			this.smartTagGrid.PropertySort = PropertySort.NoSort;
 			this.smartTagGrid.ToolbarVisible = false;
+
+			// Mono's designer does not route clicks on a control's inner controls (the list view's
+			// list) to the designer, so a control can also be selected by its name here.
+			this.componentsComboBox = new ComboBox();
+			this.componentsComboBox.Dock = DockStyle.Top;
+			this.componentsComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+			foreach ( Control control in ((Control)this.host.RootComponent).Controls )
+				this.componentsComboBox.Items.Add( control.Site.Name );
+			this.componentsComboBox.SelectedIndexChanged += new EventHandler( this.OnComponentsComboBoxSelectedIndexChanged );
 
 			this.commandsPanel = new FlowLayoutPanel();
 			this.commandsPanel.Dock = DockStyle.Top;
@@ -63,6 +72,7 @@ namespace Infragistics.Win.Design.Example
 			smartTagPanel.Width = 360;
 			smartTagPanel.Controls.Add( this.smartTagGrid );
 			smartTagPanel.Controls.Add( this.commandsPanel );
+			smartTagPanel.Controls.Add( this.componentsComboBox );
 
 			this.Controls.Add( view );
 			this.Controls.Add( smartTagPanel );
@@ -146,6 +156,11 @@ namespace Infragistics.Win.Design.Example
 
 		#region Event handlers
 
+		private void OnComponentsComboBoxSelectedIndexChanged( object sender, EventArgs e )
+		{
+			this.selectionService.SetSelectedComponents( new object[] { this.host.Container.Components[ (string)this.componentsComboBox.SelectedItem ] } );
+		}
+
 		private void OnSelectionChanged( object sender, EventArgs e )
 		{
 			this.ShowSmartTag();
@@ -153,7 +168,9 @@ namespace Infragistics.Win.Design.Example
 
 		/// <summary>
 		/// The items shown depend on the control's values (the list view's View), so the panel is
-		/// built again after each change of the selected control, once the change is over.
+		/// built again after each change of the selected control, once the change is over. (Mono's
+		/// DesignerActionUIService, through which an action list asks for this, cannot be offered:
+		/// it has no public constructor and its Refresh is not implemented.)
 		/// </summary>
 		private void OnComponentChanged( object sender, ComponentChangedEventArgs e )
 		{
