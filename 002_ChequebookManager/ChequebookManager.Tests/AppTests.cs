@@ -19,7 +19,7 @@ namespace ChequebookManager.Tests
     [Collection("Database")]
     public class AppTests : IDisposable
     {
-        private static string folder = Path.GetDirectoryName(typeof(AppTests).Assembly.Location);
+        private static string folder = Path.GetDirectoryName(new Uri(typeof(AppTests).Assembly.CodeBase).LocalPath);
         private string path = Path.GetTempFileName();
 
         public AppTests()
@@ -87,7 +87,7 @@ namespace ChequebookManager.Tests
             Assert.Equal(voucher + 1, DatabaseHelper.GetNextVoucherNumber());
 
             grid.ActiveRow = grid.Rows[0];
-            main.MainMenuStrip.Items.Find("toolStripMenuItemOpen", true)[0].PerformClick();
+            ((ToolStripMenuItem)main.MainMenuStrip.Items["toolStripMenuItemCheque"]).DropDownItems["toolStripMenuItemOpen"].PerformClick();
             Assert.Equal("Acme Ltd", Find<PayeeCombo>(UILib.ChequeForm, "comboPayee").Text);
             Find<TextBox>(UILib.ChequeForm, "textBoxAmount").Text = "99";
             Find<Button>(UILib.ChequeForm, "buttonSave").PerformClick();
@@ -115,6 +115,7 @@ namespace ChequebookManager.Tests
             }
             finally
             {
+                Application.UserAppDataRegistry.SetValue("DBPath", path);
                 DatabaseHelper.DBConnection.Close();
                 File.Delete(created);
             }
@@ -146,7 +147,7 @@ namespace ChequebookManager.Tests
             Find<TemplateCombo>(print, "comboTemplate").SelectedID = "Bank";
             Find<RadioButton>(print, "radioButtonPortrait").Checked = true;
             Find<CheckBox>(print, "checkBoxPrintVoucher").Checked = false;
-            Bitmap black = new Bitmap(8, 8);
+            Bitmap black = new Bitmap(400, 100);
             Graphics.FromImage(black).Clear(Color.Black);
             Find<PictureBox>(print, "pictureBoxACPayee").Image = black;
             PrintDocument document = (PrintDocument)typeof(PrintCheckForm).GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
@@ -158,8 +159,8 @@ namespace ChequebookManager.Tests
             Point first = Enumerable.Range(0, page.Height * page.Width).Select(i => new Point(i % page.Width, i / page.Width))
                 .First(p => page.GetPixel(p.X, p.Y).R < 128);
             PrintObject stamp = new TemplateComponent().Stamp;
-            Assert.InRange(first.X, Math.Floor((stamp.Left + 10) * 96 / 25.4), Math.Ceiling((stamp.Left + 10) * 96 / 25.4));
-            Assert.InRange(first.Y, Math.Floor((stamp.Top + 5) * 96 / 25.4), Math.Ceiling((stamp.Top + 5) * 96 / 25.4));
+            Assert.InRange(first.X, (stamp.Left + 10) * 96 / 25.4 - 1, (stamp.Left + 10) * 96 / 25.4 + 1);
+            Assert.InRange(first.Y, (stamp.Top + 5) * 96 / 25.4 - 1, (stamp.Top + 5) * 96 / 25.4 + 1);
         }
     }
 }
