@@ -19,7 +19,7 @@ namespace ChequebookManager.Tests
     [Collection("Database")]
     public class AppTests : IDisposable
     {
-        private static string folder = Path.GetDirectoryName(new Uri(typeof(AppTests).Assembly.CodeBase).LocalPath);
+        private static string folder = Path.GetDirectoryName(typeof(AppTests).Assembly.Location);
         private string path = Path.GetTempFileName();
 
         public AppTests()

@@ -165,7 +165,7 @@ namespace ChequebookManager
             this.ultraFormattedLinkLabel1.TabIndex = 7;
             this.ultraFormattedLinkLabel1.TabStop = true;
             this.ultraFormattedLinkLabel1.TreatValueAs = Infragistics.Win.FormattedLinkLabel.TreatValueAs.FormattedText;
-            this.ultraFormattedLinkLabel1.Value = "<a href=\"#\">Create a new database</a>";
+            this.ultraFormattedLinkLabel1.Value = "Create a new database";
             this.ultraFormattedLinkLabel1.LinkClicked += new Infragistics.Win.FormattedLinkLabel.LinkClickedEventHandler(this.ultraFormattedLinkLabel1_LinkClicked);
             // 
             // LoginForm

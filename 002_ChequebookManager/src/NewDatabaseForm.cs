@@ -46,7 +46,7 @@ namespace ChequebookManager
             }
             try
             {
-                string sourceDB = Path.Combine(Path.GetDirectoryName(new Uri(typeof(NewDatabaseForm).Assembly.CodeBase).LocalPath), "dbschem.mdb");
+                string sourceDB = Path.Combine(Path.GetDirectoryName(typeof(NewDatabaseForm).Assembly.Location), "dbschem.mdb");
                 File.Copy(sourceDB, textBoxFileName.Text, true);
                 Application.UserAppDataRegistry.SetValue("DBPath", textBoxFileName.Text);
                 this.DialogResult = DialogResult.OK;
