@@ -326,25 +326,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public partial class DoubleClickRowEventArgs : EventArgs
 	{
-		public DoubleClickRowEventArgs(UltraGridRow row)
-		{
-			this.Row = row;
-		}
-
-		public UltraGridRow Row { get; private set; }
 	}
 
 	public delegate void DoubleClickRowEventHandler(object sender, DoubleClickRowEventArgs e);
-
-	public partial class CellEventArgs : EventArgs
-	{
-		public CellEventArgs(UltraGridCell cell)
-		{
-			this.Cell = cell;
-		}
-
-		public UltraGridCell Cell { get; private set; }
-	}
-
-	public delegate void CellEventHandler(object sender, CellEventArgs e);
 }
