@@ -24,22 +24,13 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 	public partial class LinkClickedEventArgs : EventArgs
 	{
-		public LinkClickedEventArgs(string linkRef)
-		{
-			this.LinkRef = linkRef;
-		}
-
-		/// <summary>
-		/// The href of the link clicked.
-		/// </summary>
-		public string LinkRef { get; private set; }
 	}
 
 	public delegate void LinkClickedEventHandler(object sender, LinkClickedEventArgs e);
 
 	/// <summary>
 	/// Shows its Value as formatted text: &lt;font face size color backcolor&gt; changes the font and
-	/// colours, &lt;a href title&gt; makes a link (title as its tooltip) that raises LinkClicked; a
+	/// colours, &lt;a&gt; makes a link (its title attribute as its tooltip) that raises LinkClicked; a
 	/// Value with no &lt;a&gt; tag is a link as a whole.
 	/// </summary>
 	[Designer("Infragistics.Win.FormattedLinkLabel.Design.UltraFormattedLinkLabelDesigner, Infragistics2.Win.v6.2.Design")]
@@ -209,7 +200,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			internal Font Font;
 			internal Color ForeColor;
 			internal Color BackColor;
-			internal string Href;
+			internal bool Link;
 			internal string Title;
 		}
 
@@ -226,7 +217,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 		/// <summary>
 		/// Splits the markup into runs; tags other than a and font are shown as text. A value
-		/// without any &lt;a&gt; tag is one link as a whole, its text being its href.
+		/// without any &lt;a&gt; tag is one link as a whole.
 		/// </summary>
 		List<Run> Parse()
 		{
@@ -246,14 +237,12 @@ namespace Infragistics.Win.FormattedLinkLabel
 					continue;
 				}
 				Run current = states.Peek();
-				Run next = new Run { Font = current.Font, ForeColor = current.ForeColor, BackColor = current.BackColor, Href = current.Href, Title = current.Title };
+				Run next = new Run { Font = current.Font, ForeColor = current.ForeColor, BackColor = current.BackColor, Link = current.Link, Title = current.Title };
 				foreach (Match attribute in attributePattern.Matches(tag.Groups[3].Value))
 				{
 					string name = attribute.Groups[1].Value.ToLowerInvariant();
 					string text = WebUtility.HtmlDecode(attribute.Groups[2].Success ? attribute.Groups[2].Value : attribute.Groups[3].Value);
-					if (name == "href")
-						next.Href = text;
-					else if (name == "title")
+					if (name == "title")
 						next.Title = text;
 					else if (name == "face")
 						next.Font = new Font(text, next.Font.Size, next.Font.Style);
@@ -272,17 +261,13 @@ namespace Infragistics.Win.FormattedLinkLabel
 							next.BackColor = color;
 					}
 				}
-				if (tag.Groups[2].Value.ToLowerInvariant() == "a" && next.Href == null)
-					next.Href = string.Empty;
+				if (tag.Groups[2].Value.ToLowerInvariant() == "a")
+					next.Link = true;
 				states.Push(next);
 			}
 			this.AddText(runs, states.Peek(), markup.Substring(position));
-			if (!runs.Exists(run => run.Href != null))
-			{
-				string text = string.Concat(runs.ConvertAll(run => run.Text).ToArray());
-				foreach (Run run in runs)
-					run.Href = text;
-			}
+			if (!runs.Exists(run => run.Link))
+				runs.ForEach(run => run.Link = true);
 			return runs;
 		}
 
@@ -290,7 +275,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			if (text.Length == 0)
 				return;
-			runs.Add(new Run { Index = runs.Count, Text = WebUtility.HtmlDecode(text), Font = state.Font, ForeColor = state.ForeColor, BackColor = state.BackColor, Href = state.Href, Title = state.Title });
+			runs.Add(new Run { Index = runs.Count, Text = WebUtility.HtmlDecode(text), Font = state.Font, ForeColor = state.ForeColor, BackColor = state.BackColor, Link = state.Link, Title = state.Title });
 		}
 
 		static Color ParseColor(string text)
@@ -426,7 +411,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 					using (SolidBrush back = new SolidBrush(run.BackColor))
 						graphics.FillRectangle(back, piece.Bounds);
 				}
-				bool link = run.Href != null;
+				bool link = run.Link;
 				Color color = !this.Enabled ? SystemColors.GrayText : link ? (this.hotLink != null && this.hotLink.Run.Index == run.Index ? Color.Red : Color.Blue) : run.ForeColor;
 				using (Font font = link ? new Font(run.Font, run.Font.Style | FontStyle.Underline) : null)
 				using (SolidBrush brush = new SolidBrush(color))
@@ -454,7 +439,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			foreach (Piece piece in this.pieces)
 			{
-				if (piece.Run.Href != null && piece.Bounds.Contains(point))
+				if (piece.Run.Link && piece.Bounds.Contains(point))
 					return piece;
 			}
 			return null;
@@ -492,7 +477,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			base.OnMouseClick(e);
 			Piece link = this.LinkAt(e.Location);
 			if (link != null && e.Button == MouseButtons.Left && this.LinkClicked != null)
-				this.LinkClicked(this, new LinkClickedEventArgs(link.Run.Href));
+				this.LinkClicked(this, new LinkClickedEventArgs());
 		}
 
 		protected override void OnGotFocus(EventArgs e)
