@@ -379,8 +379,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			this.appearance.DrawBackground(graphics, rect, this.BackColor);
 			if (this.BorderWidth > 0)
 			{
-				Color color = this.appearance.BorderColor.IsEmpty ? SystemColors.ControlDark : this.appearance.BorderColor;
-				using (Pen pen = new Pen(color))
+				using (Pen pen = new Pen(SystemColors.ControlDark))
 				{
 					if (this.borderStyle == UIElementBorderStyle.Dotted)
 						pen.DashStyle = DashStyle.Dot;

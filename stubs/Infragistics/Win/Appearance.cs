@@ -175,10 +175,8 @@ namespace Infragistics.Win
 			merged.foreColor = first.foreColor.IsEmpty ? second.foreColor : first.foreColor;
 			merged.borderColor = first.borderColor.IsEmpty ? second.borderColor : first.borderColor;
 			merged.backGradientStyle = first.backGradientStyle == GradientStyle.Default ? second.backGradientStyle : first.backGradientStyle;
-			merged.backGradientAlignment = first.backGradientAlignment == GradientAlignment.Default ? second.backGradientAlignment : first.backGradientAlignment;
 			merged.textHAlign = first.textHAlign == HAlign.Default ? second.textHAlign : first.textHAlign;
 			merged.textVAlign = first.textVAlign == VAlign.Default ? second.textVAlign : first.textVAlign;
-			merged.textTrimming = first.textTrimming == TextTrimming.Default ? second.textTrimming : first.textTrimming;
 			merged.fontData.Bold = first.fontData.Bold == DefaultableBoolean.Default ? second.fontData.Bold : first.fontData.Bold;
 			return merged;
 		}
@@ -206,30 +204,17 @@ namespace Infragistics.Win
 				graphics.FillRectangle(brush, rect);
 		}
 
-		/// <summary>
-		/// Draws a one pixel border in BorderColor, when it is set.
-		/// </summary>
-		internal void DrawBorder(Graphics graphics, Rectangle rect)
-		{
-			if (this.borderColor.IsEmpty || rect.Width <= 0 || rect.Height <= 0)
-				return;
-			using (Pen pen = new Pen(this.borderColor))
-				graphics.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
-		}
-
 		internal Font ResolveFont(Font font)
 		{
 			return this.fontData.Bold == DefaultableBoolean.True ? new Font(font, font.Style | FontStyle.Bold) : font;
 		}
 
-		internal static TextFormatFlags TextFlags(HAlign horizontal, VAlign vertical, bool wrap, bool ellipsis)
+		internal static TextFormatFlags TextFlags(HAlign horizontal, VAlign vertical, bool wrap)
 		{
 			TextFormatFlags flags = TextFormatFlags.NoPrefix;
 			flags |= horizontal == HAlign.Center ? TextFormatFlags.HorizontalCenter : horizontal == HAlign.Right ? TextFormatFlags.Right : TextFormatFlags.Left;
 			flags |= vertical == VAlign.Middle ? TextFormatFlags.VerticalCenter : vertical == VAlign.Bottom ? TextFormatFlags.Bottom : TextFormatFlags.Top;
 			flags |= wrap ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine;
-			if (ellipsis)
-				flags |= TextFormatFlags.EndEllipsis;
 			return flags;
 		}
 
@@ -239,7 +224,7 @@ namespace Infragistics.Win
 		internal void DrawText(Graphics graphics, string text, Font font, Rectangle rect, Color fallbackColor, bool wrap, bool showPrefix)
 		{
 			Font drawFont = this.ResolveFont(font);
-			TextFormatFlags flags = TextFlags(this.textHAlign, this.textVAlign, wrap, this.textTrimming == TextTrimming.EllipsisCharacter);
+			TextFormatFlags flags = TextFlags(this.textHAlign, this.textVAlign, wrap);
 			if (showPrefix)
 				flags &= ~TextFormatFlags.NoPrefix;
 			TextRenderer.DrawText(graphics, text, drawFont, rect, this.foreColor.IsEmpty ? fallbackColor : this.foreColor, flags);

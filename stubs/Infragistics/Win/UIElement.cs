@@ -97,7 +97,7 @@ namespace Infragistics.Win
 		{
 			Control control = this.Control;
 			TextRenderer.DrawText(graphics, this.text, control.Font, this.Rect, control.ForeColor,
-				Appearance.TextFlags(this.textHAlign, this.textVAlign, this.wrapText, false));
+				Appearance.TextFlags(this.textHAlign, this.textVAlign, this.wrapText));
 			base.Draw(graphics);
 		}
 	}
