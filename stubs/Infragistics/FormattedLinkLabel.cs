@@ -22,7 +22,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		DefaultableInteger GetTextBaseLine();
 	}
 
-	public partial class LinkClickedEventArgs : EventArgs
+	public class LinkClickedEventArgs : EventArgs
 	{
 	}
 
@@ -35,7 +35,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// </summary>
 	[Designer("Infragistics.Win.FormattedLinkLabel.Design.UltraFormattedLinkLabelDesigner, Infragistics2.Win.v6.2.Design")]
 	[DefaultEvent("LinkClicked")]
-	public partial class UltraFormattedLinkLabel : Control, IFormattedLinkLabelDesignInfo
+	public class UltraFormattedLinkLabel : Control, IFormattedLinkLabelDesignInfo
 	{
 		static readonly Regex tagPattern = new Regex("<(/?)(a|font)\\b([^>]*)>", RegexOptions.IgnoreCase);
 		static readonly Regex attributePattern = new Regex("(\\w+)\\s*=\\s*(?:\"([^\"]*)\"|'([^']*)')");

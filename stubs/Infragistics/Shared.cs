@@ -14,7 +14,7 @@ namespace Infragistics.Shared
 	/// Looks names up in the strings resource (a manifest resource ending in ".strings.resources")
 	/// of the assembly that calls it.
 	/// </summary>
-	public partial class SR
+	public class SR
 	{
 		static readonly Dictionary<Assembly, ResourceManager> managers = new Dictionary<Assembly, ResourceManager>();
 
@@ -84,7 +84,7 @@ namespace Infragistics.Shared
 	/// <summary>
 	/// Holder a design assembly keeps for customised resources.
 	/// </summary>
-	public partial class ResourceCustomizer
+	public class ResourceCustomizer
 	{
 	}
 
@@ -92,7 +92,7 @@ namespace Infragistics.Shared
 	/// ICustomTypeDescriptor over a component; GetProperties keeps the properties for which
 	/// ShouldIncludeProperty says yes.
 	/// </summary>
-	public partial class CustomTypeDescriptorAdapter : ICustomTypeDescriptor
+	public class CustomTypeDescriptorAdapter : ICustomTypeDescriptor
 	{
 		readonly object component;
 
@@ -143,7 +143,7 @@ namespace Infragistics.Shared
 	/// Converts between text and the primitive value a property holds: text typed in is turned
 	/// into the type of the current value (a string when there is none).
 	/// </summary>
-	public partial class PrimitiveTypeConverter : TypeConverter
+	public class PrimitiveTypeConverter : TypeConverter
 	{
 		public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
 		{

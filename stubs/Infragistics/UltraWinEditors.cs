@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A text box that raises ValueChanged when its text changes.
 	/// </summary>
-	public partial class UltraTextEditor : TextBox, ISupportInitialize
+	public class UltraTextEditor : TextBox, ISupportInitialize
 	{
 		public event EventHandler ValueChanged;
 
@@ -32,7 +32,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// An integer editor with spin buttons; Value is the integer shown.
 	/// </summary>
-	public partial class UltraNumericEditor : NumericUpDown
+	public class UltraNumericEditor : NumericUpDown
 	{
 		char promptChar = '_';
 		ButtonDisplayStyle spinButtonDisplayStyle;
@@ -90,7 +90,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// A drop-down of named colours; Text names the colour (a colour name or #RRGGBB) and text that
 	/// names no colour gives DefaultColor.
 	/// </summary>
-	public partial class UltraColorPicker : ComboBox, ISupportInitialize
+	public class UltraColorPicker : ComboBox, ISupportInitialize
 	{
 		Color color = Color.Empty;
 		Color defaultColor = Color.Empty;
@@ -196,7 +196,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// An editable drop-down list that raises ValueChanged when its text changes.
 	/// </summary>
-	public partial class UltraComboEditor : ComboBox, ISupportInitialize
+	public class UltraComboEditor : ComboBox, ISupportInitialize
 	{
 		public event EventHandler ValueChanged;
 
@@ -219,7 +219,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// An editable drop-down of the installed font names.
 	/// </summary>
-	public partial class UltraFontNameEditor : UltraComboEditor
+	public class UltraFontNameEditor : UltraComboEditor
 	{
 		public UltraFontNameEditor()
 		{
@@ -234,7 +234,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A button shown at an edge of an editor.
 	/// </summary>
-	public partial class EditorButton
+	public class EditorButton
 	{
 		[Category("Appearance")]
 		[Description("The text shown on the button.")]
@@ -251,7 +251,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// Buttons at one edge of an editor; editing it repaints the editor.
 	/// </summary>
 	[System.ComponentModel.Editor(typeof(System.ComponentModel.Design.CollectionEditor), typeof(System.Drawing.Design.UITypeEditor))]
-	public partial class EditorButtonsCollection : System.Collections.ObjectModel.Collection<EditorButton>
+	public class EditorButtonsCollection : System.Collections.ObjectModel.Collection<EditorButton>
 	{
 		readonly Control owner;
 

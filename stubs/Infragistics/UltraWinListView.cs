@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// A list view showing its Items (each a value and the values of its sub-items) in its View.
 	/// </summary>
 	[Designer("Infragistics.Win.UltraWinListView.Design.UltraListViewDesigner, Infragistics2.Win.v6.2.Design")]
-	public partial class UltraListView : Control
+	public class UltraListView : Control
 	{
 		readonly ListView listView = new ListView();
 		readonly UltraListViewItemsCollection items;
@@ -148,7 +148,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// <summary>
 	/// An item: its own value (shown in the main column) and a value per sub-item column.
 	/// </summary>
-	public partial class UltraListViewItem
+	public class UltraListViewItem
 	{
 		internal UltraListView owner;
 		internal object value;
@@ -187,7 +187,7 @@ namespace Infragistics.Win.UltraWinListView
 		}
 	}
 
-	public partial class UltraListViewItemsCollection : IEnumerable
+	public class UltraListViewItemsCollection : IEnumerable
 	{
 		readonly UltraListView owner;
 		readonly List<UltraListViewItem> list = new List<UltraListViewItem>();
@@ -222,7 +222,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// <summary>
 	/// The value of an item in one sub-item column.
 	/// </summary>
-	public partial class UltraListViewSubItem
+	public class UltraListViewSubItem
 	{
 		readonly UltraListViewItem item;
 		object value;
@@ -243,7 +243,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// <summary>
 	/// An item's sub-items, by index or by column; positions follow the list view's sub-item columns.
 	/// </summary>
-	public partial class UltraListViewSubItemsCollection
+	public class UltraListViewSubItemsCollection
 	{
 		readonly UltraListViewItem item;
 		readonly List<UltraListViewSubItem> list = new List<UltraListViewSubItem>();
@@ -283,7 +283,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// <summary>
 	/// A column of sub-items: its key and the text of its header.
 	/// </summary>
-	public partial class UltraListViewSubItemColumn
+	public class UltraListViewSubItemColumn
 	{
 		internal UltraListView owner;
 		readonly string key;
@@ -310,7 +310,7 @@ namespace Infragistics.Win.UltraWinListView
 		}
 	}
 
-	public partial class UltraListViewSubItemColumnsCollection : IEnumerable
+	public class UltraListViewSubItemColumnsCollection : IEnumerable
 	{
 		readonly UltraListView owner;
 		readonly List<UltraListViewSubItemColumn> list = new List<UltraListViewSubItemColumn>();
@@ -363,7 +363,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// <summary>
 	/// The column of the items' own values.
 	/// </summary>
-	public partial class UltraListViewMainColumn
+	public class UltraListViewMainColumn
 	{
 		readonly UltraListView owner;
 		string text = string.Empty;
@@ -388,7 +388,7 @@ namespace Infragistics.Win.UltraWinListView
 		}
 	}
 
-	public partial class UltraListViewItemSettings
+	public class UltraListViewItemSettings
 	{
 		readonly UltraListView owner;
 		DefaultableBoolean allowEdit;
@@ -423,7 +423,7 @@ namespace Infragistics.Win.UltraWinListView
 		}
 	}
 
-	public partial class UltraListViewDetailsSettings
+	public class UltraListViewDetailsSettings
 	{
 		readonly UltraListView owner;
 		CheckBoxStyle checkBoxStyle;
@@ -448,7 +448,7 @@ namespace Infragistics.Win.UltraWinListView
 		}
 	}
 
-	public partial class UltraListViewListSettings
+	public class UltraListViewListSettings
 	{
 		readonly UltraListView owner;
 		CheckBoxStyle checkBoxStyle;

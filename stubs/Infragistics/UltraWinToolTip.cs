@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinToolTip
 	/// <summary>
 	/// The tooltip set for one control: its text, title and image.
 	/// </summary>
-	public partial class UltraToolTipInfo
+	public class UltraToolTipInfo
 	{
 		string toolTipText;
 		ToolTipImage toolTipImage;
@@ -39,7 +39,7 @@ namespace Infragistics.Win.UltraWinToolTip
 	/// <summary>
 	/// Shows the tooltip set for a control while the mouse rests on it.
 	/// </summary>
-	public partial class UltraToolTipManager : Component
+	public class UltraToolTipManager : Component
 	{
 		readonly ToolTip toolTip = new ToolTip();
 		readonly Dictionary<Control, UltraToolTipInfo> infos = new Dictionary<Control, UltraToolTipInfo>();

@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// An area docked to one edge of its container, where toolbars would sit.
 	/// </summary>
-	public partial class UltraToolbarsDockArea : Control
+	public class UltraToolbarsDockArea : Control
 	{
 		DockedPosition dockedPosition;
 

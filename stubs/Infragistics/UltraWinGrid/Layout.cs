@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// Settings of a grid that a band may override (its own settings win where they are set).
 	/// </summary>
-	public partial class UltraGridOverride
+	public class UltraGridOverride
 	{
 		public HeaderStyle HeaderStyle { get; set; }
 		public HeaderClickAction HeaderClickAction { get; set; }
@@ -58,7 +58,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The box above the rows where columns are dropped to group by them.
 	/// </summary>
-	public partial class GroupByBox
+	public class GroupByBox
 	{
 		public GroupByBoxStyle Style { get; set; }
 		public UIElementBorderStyle BorderStyle { get; set; }
@@ -70,7 +70,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The whole look of a grid: its bands and the settings shared by them.
 	/// </summary>
-	public partial class UltraGridLayout
+	public class UltraGridLayout
 	{
 		readonly BandsCollection bands = new BandsCollection();
 		readonly UltraGridOverride gridOverride = new UltraGridOverride();
@@ -90,7 +90,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public ViewStyleBand ViewStyleBand { get; set; }
 	}
 
-	public partial class BandsCollection
+	public class BandsCollection
 	{
 		internal readonly List<UltraGridBand> list = new List<UltraGridBand>();
 
@@ -101,7 +101,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The columns, sorting, summaries and settings of one level of rows (a table).
 	/// </summary>
-	public partial class UltraGridBand
+	public class UltraGridBand
 	{
 		readonly ColumnsCollection columns = new ColumnsCollection();
 		readonly SortedColumnsCollection sortedColumns;
@@ -125,7 +125,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool ColHeadersVisible { get; set; }
 	}
 
-	public partial class ColumnsCollection : IEnumerable
+	public class ColumnsCollection : IEnumerable
 	{
 		internal readonly List<UltraGridColumn> list = new List<UltraGridColumn>();
 
@@ -142,7 +142,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The columns the rows are sorted by, in order.
 	/// </summary>
-	public partial class SortedColumnsCollection
+	public class SortedColumnsCollection
 	{
 		readonly UltraGridBand band;
 		internal readonly List<KeyValuePair<UltraGridColumn, bool>> list = new List<KeyValuePair<UltraGridColumn, bool>>();
@@ -163,7 +163,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// A column of a band, bound to a column of the data source.
 	/// </summary>
-	public partial class UltraGridColumn
+	public class UltraGridColumn
 	{
 		internal readonly int index;
 		readonly string key;
@@ -200,7 +200,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// A summary (sum, count, ...) of a column's values, shown under the column.
 	/// </summary>
-	public partial class SummarySettings
+	public class SummarySettings
 	{
 		internal readonly UltraGridColumn column;
 		internal readonly string summaryType;
@@ -217,14 +217,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public Appearance Appearance { get; set; } = new Appearance();
 	}
 
-	public partial class SummarySettingsCollection : IEnumerable
+	public class SummarySettingsCollection : IEnumerable
 	{
 		internal readonly List<SummarySettings> list = new List<SummarySettings>();
 
 		public IEnumerator GetEnumerator() { return this.list.GetEnumerator(); }
 	}
 
-	public partial class RowsCollection : IEnumerable
+	public class RowsCollection : IEnumerable
 	{
 		readonly List<UltraGridRow> list;
 
@@ -241,7 +241,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// A row of the grid, over one row of the data source.
 	/// </summary>
-	public partial class UltraGridRow
+	public class UltraGridRow
 	{
 		internal readonly UltraGridBase owner;
 		internal readonly DataRow dataRow;
@@ -264,7 +264,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
-	public partial class CellsCollection : IEnumerable
+	public class CellsCollection : IEnumerable
 	{
 		internal readonly List<UltraGridCell> list = new List<UltraGridCell>();
 
@@ -275,7 +275,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// A cell: the value of its row in its column, the text shown for it and its own appearance.
 	/// </summary>
-	public partial class UltraGridCell
+	public class UltraGridCell
 	{
 		readonly UltraGridRow row;
 		readonly UltraGridColumn column;
@@ -303,7 +303,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
-	public partial class SummaryValueChangedEventArgs : EventArgs
+	public class SummaryValueChangedEventArgs : EventArgs
 	{
 	}
 
@@ -312,7 +312,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// Raised when a combo is left with text that matches no row; RetainFocus keeps the focus there.
 	/// </summary>
-	public partial class ValidationErrorEventArgs : EventArgs
+	public class ValidationErrorEventArgs : EventArgs
 	{
 		public ValidationErrorEventArgs(bool retainFocus)
 		{
@@ -324,7 +324,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public delegate void ItemNotInListEventHandler(object sender, ValidationErrorEventArgs e);
 
-	public partial class DoubleClickRowEventArgs : EventArgs
+	public class DoubleClickRowEventArgs : EventArgs
 	{
 	}
 

@@ -11,7 +11,7 @@ namespace Infragistics.Win
 	/// Font settings of an appearance.
 	/// </summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public partial class FontData
+	public class FontData
 	{
 		DefaultableBoolean bold;
 
@@ -37,7 +37,7 @@ namespace Infragistics.Win
 	/// when it draws.
 	/// </summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public partial class Appearance
+	public class Appearance
 	{
 		Color backColor = Color.Empty;
 		Color backColor2 = Color.Empty;

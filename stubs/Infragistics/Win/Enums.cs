@@ -29,7 +29,7 @@ namespace Infragistics.Win
 	/// An integer that may be left at its default (unset).
 	/// </summary>
 	[Serializable]
-	public partial struct DefaultableInteger
+	public struct DefaultableInteger
 	{
 		readonly int value;
 		readonly bool isSet;

@@ -18,7 +18,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// A rectangle of a control that draws itself and its child elements.
 	/// </summary>
-	public abstract partial class UIElement
+	public abstract class UIElement
 	{
 		readonly UIElement parent;
 		readonly ArrayList childElements = new ArrayList();
@@ -63,7 +63,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// An element that draws a text in its rectangle.
 	/// </summary>
-	public partial class TextUIElement : UIElement
+	public class TextUIElement : UIElement
 	{
 		readonly string text;
 		HAlign textHAlign;
