@@ -22,8 +22,8 @@ namespace Infragistics.Win.UltraWinListView
 		readonly UltraListViewSubItemColumnsCollection subItemColumns;
 		readonly UltraListViewMainColumn mainColumn;
 		readonly UltraListViewItemSettings itemSettings;
-		readonly UltraListViewDetailsSettings viewSettingsDetails;
-		readonly UltraListViewListSettings viewSettingsList;
+		readonly UltraListViewViewSettings viewSettingsDetails;
+		readonly UltraListViewViewSettings viewSettingsList;
 		UltraListViewStyle view;
 
 		public UltraListView()
@@ -32,8 +32,8 @@ namespace Infragistics.Win.UltraWinListView
 			this.subItemColumns = new UltraListViewSubItemColumnsCollection(this);
 			this.mainColumn = new UltraListViewMainColumn(this);
 			this.itemSettings = new UltraListViewItemSettings(this);
-			this.viewSettingsDetails = new UltraListViewDetailsSettings(this);
-			this.viewSettingsList = new UltraListViewListSettings(this);
+			this.viewSettingsDetails = new UltraListViewViewSettings(this);
+			this.viewSettingsList = new UltraListViewViewSettings(this);
 			this.listView.Dock = DockStyle.Fill;
 			this.listView.HideSelection = false;
 			this.listView.AfterLabelEdit += this.ListView_AfterLabelEdit;
@@ -95,7 +95,7 @@ namespace Infragistics.Win.UltraWinListView
 		[Description("Settings of the Details view.")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public UltraListViewDetailsSettings ViewSettingsDetails
+		public UltraListViewViewSettings ViewSettingsDetails
 		{
 			get { return this.viewSettingsDetails; }
 		}
@@ -104,7 +104,7 @@ namespace Infragistics.Win.UltraWinListView
 		[Description("Settings of the List view.")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public UltraListViewListSettings ViewSettingsList
+		public UltraListViewViewSettings ViewSettingsList
 		{
 			get { return this.viewSettingsList; }
 		}
@@ -423,43 +423,21 @@ namespace Infragistics.Win.UltraWinListView
 		}
 	}
 
-	public class UltraListViewDetailsSettings
+	/// <summary>
+	/// Settings of one view (Details or List).
+	/// </summary>
+	public class UltraListViewViewSettings
 	{
 		readonly UltraListView owner;
 		CheckBoxStyle checkBoxStyle;
 
-		internal UltraListViewDetailsSettings(UltraListView owner)
+		internal UltraListViewViewSettings(UltraListView owner)
 		{
 			this.owner = owner;
 		}
 
 		[Category("Appearance")]
-		[Description("Whether the items show a check box in the Details view.")]
-		[DefaultValue(CheckBoxStyle.None)]
-		public CheckBoxStyle CheckBoxStyle
-		{
-			get { return this.checkBoxStyle; }
-			set { this.checkBoxStyle = value; this.owner.ShowItems(); }
-		}
-
-		public override string ToString()
-		{
-			return string.Empty;
-		}
-	}
-
-	public class UltraListViewListSettings
-	{
-		readonly UltraListView owner;
-		CheckBoxStyle checkBoxStyle;
-
-		internal UltraListViewListSettings(UltraListView owner)
-		{
-			this.owner = owner;
-		}
-
-		[Category("Appearance")]
-		[Description("Whether the items show a check box in the List view.")]
+		[Description("Whether the items show a check box in this view.")]
 		[DefaultValue(CheckBoxStyle.None)]
 		public CheckBoxStyle CheckBoxStyle
 		{
