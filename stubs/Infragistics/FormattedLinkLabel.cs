@@ -45,7 +45,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		TreatValueAs treatValueAs;
 		bool wrapText = true;
 		UIElementBorderStyle borderStyle;
-		Appearance appearance;
+		readonly Appearance appearance = new Appearance();
 		Size padding;
 		readonly EditorButtonsCollection buttonsLeft;
 		readonly EditorButtonsCollection buttonsRight;
@@ -60,7 +60,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
 			this.buttonsLeft = new EditorButtonsCollection(this);
 			this.buttonsRight = new EditorButtonsCollection(this);
-			this.Appearance = new Appearance();
+			this.appearance.Changed += this.Appearance_Changed;
 		}
 
 		#region Properties
@@ -120,14 +120,6 @@ namespace Infragistics.Win.FormattedLinkLabel
 		public Appearance Appearance
 		{
 			get { return this.appearance; }
-			set
-			{
-				if (this.appearance != null)
-					this.appearance.Changed -= this.Appearance_Changed;
-				this.appearance = value ?? new Appearance();
-				this.appearance.Changed += this.Appearance_Changed;
-				this.ContentChanged();
-			}
 		}
 
 		/// <summary>

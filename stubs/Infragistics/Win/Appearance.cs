@@ -165,6 +165,17 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
+		/// Moves the handler of Changed from the old appearance to the new one, and returns the new one.
+		/// </summary>
+		internal static Appearance Rehook(Appearance old, Appearance value, EventHandler changed)
+		{
+			if (old != null)
+				old.Changed -= changed;
+			value.Changed += changed;
+			return value;
+		}
+
+		/// <summary>
 		/// An appearance with each setting of the first where it is set, else of the second.
 		/// </summary>
 		internal static Appearance Merge(Appearance first, Appearance second)
