@@ -409,8 +409,6 @@ namespace Infragistics.Win.FormattedLinkLabel
 					graphics.DrawString(piece.Text, font ?? run.Font, brush, piece.Bounds.Location, format);
 			}
 			this.pieces = placed;
-			if (this.Focused && this.ShowFocusCues)
-				ControlPaint.DrawFocusRectangle(graphics, this.ClientRectangle);
 		}
 
 		Rectangle DrawButtons(Graphics graphics, Rectangle rect, EditorButtonsCollection buttons, bool left)
@@ -469,18 +467,6 @@ namespace Infragistics.Win.FormattedLinkLabel
 			Piece link = this.LinkAt(e.Location);
 			if (link != null && e.Button == MouseButtons.Left && this.LinkClicked != null)
 				this.LinkClicked(this, new LinkClickedEventArgs());
-		}
-
-		protected override void OnGotFocus(EventArgs e)
-		{
-			base.OnGotFocus(e);
-			this.Invalidate();
-		}
-
-		protected override void OnLostFocus(EventArgs e)
-		{
-			base.OnLostFocus(e);
-			this.Invalidate();
 		}
 
 		protected override void Dispose(bool disposing)
