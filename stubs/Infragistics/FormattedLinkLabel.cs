@@ -22,29 +22,20 @@ namespace Infragistics.Win.FormattedLinkLabel
 		DefaultableInteger GetTextBaseLine();
 	}
 
-	public partial class LinkClickedEventArgs : EventArgs
+	public class LinkClickedEventArgs : EventArgs
 	{
-		public LinkClickedEventArgs(string linkRef)
-		{
-			this.LinkRef = linkRef;
-		}
-
-		/// <summary>
-		/// The href of the link clicked.
-		/// </summary>
-		public string LinkRef { get; private set; }
 	}
 
 	public delegate void LinkClickedEventHandler(object sender, LinkClickedEventArgs e);
 
 	/// <summary>
 	/// Shows its Value as formatted text: &lt;font face size color backcolor&gt; changes the font and
-	/// colours, &lt;a href title&gt; makes a link (title as its tooltip) that raises LinkClicked; a
+	/// colours, &lt;a&gt; makes a link (its title attribute as its tooltip) that raises LinkClicked; a
 	/// Value with no &lt;a&gt; tag is a link as a whole.
 	/// </summary>
 	[Designer("Infragistics.Win.FormattedLinkLabel.Design.UltraFormattedLinkLabelDesigner, Infragistics2.Win.v6.2.Design")]
 	[DefaultEvent("LinkClicked")]
-	public partial class UltraFormattedLinkLabel : Control, IFormattedLinkLabelDesignInfo
+	public class UltraFormattedLinkLabel : Control, IFormattedLinkLabelDesignInfo
 	{
 		static readonly Regex tagPattern = new Regex("<(/?)(a|font)\\b([^>]*)>", RegexOptions.IgnoreCase);
 		static readonly Regex attributePattern = new Regex("(\\w+)\\s*=\\s*(?:\"([^\"]*)\"|'([^']*)')");
@@ -54,7 +45,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		TreatValueAs treatValueAs;
 		bool wrapText = true;
 		UIElementBorderStyle borderStyle;
-		Appearance appearance;
+		readonly Appearance appearance = new Appearance();
 		Size padding;
 		readonly EditorButtonsCollection buttonsLeft;
 		readonly EditorButtonsCollection buttonsRight;
@@ -69,7 +60,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
 			this.buttonsLeft = new EditorButtonsCollection(this);
 			this.buttonsRight = new EditorButtonsCollection(this);
-			this.Appearance = new Appearance();
+			this.appearance.Changed += this.Appearance_Changed;
 		}
 
 		#region Properties
@@ -129,14 +120,6 @@ namespace Infragistics.Win.FormattedLinkLabel
 		public Appearance Appearance
 		{
 			get { return this.appearance; }
-			set
-			{
-				if (this.appearance != null)
-					this.appearance.Changed -= this.Appearance_Changed;
-				this.appearance = value ?? new Appearance();
-				this.appearance.Changed += this.Appearance_Changed;
-				this.ContentChanged();
-			}
 		}
 
 		/// <summary>
@@ -209,7 +192,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			internal Font Font;
 			internal Color ForeColor;
 			internal Color BackColor;
-			internal string Href;
+			internal bool Link;
 			internal string Title;
 		}
 
@@ -226,7 +209,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 		/// <summary>
 		/// Splits the markup into runs; tags other than a and font are shown as text. A value
-		/// without any &lt;a&gt; tag is one link as a whole, its text being its href.
+		/// without any &lt;a&gt; tag is one link as a whole.
 		/// </summary>
 		List<Run> Parse()
 		{
@@ -246,14 +229,12 @@ namespace Infragistics.Win.FormattedLinkLabel
 					continue;
 				}
 				Run current = states.Peek();
-				Run next = new Run { Font = current.Font, ForeColor = current.ForeColor, BackColor = current.BackColor, Href = current.Href, Title = current.Title };
+				Run next = new Run { Font = current.Font, ForeColor = current.ForeColor, BackColor = current.BackColor, Link = current.Link, Title = current.Title };
 				foreach (Match attribute in attributePattern.Matches(tag.Groups[3].Value))
 				{
 					string name = attribute.Groups[1].Value.ToLowerInvariant();
 					string text = WebUtility.HtmlDecode(attribute.Groups[2].Success ? attribute.Groups[2].Value : attribute.Groups[3].Value);
-					if (name == "href")
-						next.Href = text;
-					else if (name == "title")
+					if (name == "title")
 						next.Title = text;
 					else if (name == "face")
 						next.Font = new Font(text, next.Font.Size, next.Font.Style);
@@ -272,17 +253,13 @@ namespace Infragistics.Win.FormattedLinkLabel
 							next.BackColor = color;
 					}
 				}
-				if (tag.Groups[2].Value.ToLowerInvariant() == "a" && next.Href == null)
-					next.Href = string.Empty;
+				if (tag.Groups[2].Value.ToLowerInvariant() == "a")
+					next.Link = true;
 				states.Push(next);
 			}
 			this.AddText(runs, states.Peek(), markup.Substring(position));
-			if (!runs.Exists(run => run.Href != null))
-			{
-				string text = string.Concat(runs.ConvertAll(run => run.Text).ToArray());
-				foreach (Run run in runs)
-					run.Href = text;
-			}
+			if (!runs.Exists(run => run.Link))
+				runs.ForEach(run => run.Link = true);
 			return runs;
 		}
 
@@ -290,7 +267,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			if (text.Length == 0)
 				return;
-			runs.Add(new Run { Index = runs.Count, Text = WebUtility.HtmlDecode(text), Font = state.Font, ForeColor = state.ForeColor, BackColor = state.BackColor, Href = state.Href, Title = state.Title });
+			runs.Add(new Run { Index = runs.Count, Text = WebUtility.HtmlDecode(text), Font = state.Font, ForeColor = state.ForeColor, BackColor = state.BackColor, Link = state.Link, Title = state.Title });
 		}
 
 		static Color ParseColor(string text)
@@ -394,8 +371,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			this.appearance.DrawBackground(graphics, rect, this.BackColor);
 			if (this.BorderWidth > 0)
 			{
-				Color color = this.appearance.BorderColor.IsEmpty ? SystemColors.ControlDark : this.appearance.BorderColor;
-				using (Pen pen = new Pen(color))
+				using (Pen pen = new Pen(SystemColors.ControlDark))
 				{
 					if (this.borderStyle == UIElementBorderStyle.Dotted)
 						pen.DashStyle = DashStyle.Dot;
@@ -426,15 +402,13 @@ namespace Infragistics.Win.FormattedLinkLabel
 					using (SolidBrush back = new SolidBrush(run.BackColor))
 						graphics.FillRectangle(back, piece.Bounds);
 				}
-				bool link = run.Href != null;
+				bool link = run.Link;
 				Color color = !this.Enabled ? SystemColors.GrayText : link ? (this.hotLink != null && this.hotLink.Run.Index == run.Index ? Color.Red : Color.Blue) : run.ForeColor;
 				using (Font font = link ? new Font(run.Font, run.Font.Style | FontStyle.Underline) : null)
 				using (SolidBrush brush = new SolidBrush(color))
 					graphics.DrawString(piece.Text, font ?? run.Font, brush, piece.Bounds.Location, format);
 			}
 			this.pieces = placed;
-			if (this.Focused && this.ShowFocusCues)
-				ControlPaint.DrawFocusRectangle(graphics, this.ClientRectangle);
 		}
 
 		Rectangle DrawButtons(Graphics graphics, Rectangle rect, EditorButtonsCollection buttons, bool left)
@@ -454,7 +428,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			foreach (Piece piece in this.pieces)
 			{
-				if (piece.Run.Href != null && piece.Bounds.Contains(point))
+				if (piece.Run.Link && piece.Bounds.Contains(point))
 					return piece;
 			}
 			return null;
@@ -492,19 +466,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			base.OnMouseClick(e);
 			Piece link = this.LinkAt(e.Location);
 			if (link != null && e.Button == MouseButtons.Left && this.LinkClicked != null)
-				this.LinkClicked(this, new LinkClickedEventArgs(link.Run.Href));
-		}
-
-		protected override void OnGotFocus(EventArgs e)
-		{
-			base.OnGotFocus(e);
-			this.Invalidate();
-		}
-
-		protected override void OnLostFocus(EventArgs e)
-		{
-			base.OnLostFocus(e);
-			this.Invalidate();
+				this.LinkClicked(this, new LinkClickedEventArgs());
 		}
 
 		protected override void Dispose(bool disposing)
