@@ -152,6 +152,19 @@ namespace Infragistics.Win.UltraWinEditors
 			base.OnTextChanged(e);
 			if (!this.updatingText)
 				this.SetColor(Parse(this.Text, this.defaultColor));
+			// A cleared text leaves the old item selected, so that picking it again would change nothing.
+			if (this.Text.Length == 0 && this.SelectedIndex != -1)
+				this.SelectedIndex = -1;
+		}
+
+		/// <summary>
+		/// Picking the item that a cleared text left selected raises no TextChanged on every host.
+		/// </summary>
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			if (!this.updatingText)
+				this.SetColor(Parse(this.Text, this.defaultColor));
 		}
 
 		static Color Parse(string text, Color fallback)
@@ -200,9 +213,30 @@ namespace Infragistics.Win.UltraWinEditors
 	{
 		public event EventHandler ValueChanged;
 
+		string raisedText;
+
 		protected override void OnTextChanged(EventArgs e)
 		{
 			base.OnTextChanged(e);
+			this.OnValueChanged(e);
+			// A cleared text leaves the old item selected, so that picking it again would change nothing.
+			if (this.Text.Length == 0 && this.SelectedIndex != -1)
+				this.SelectedIndex = -1;
+		}
+
+		/// <summary>
+		/// Picking the item that a cleared text left selected raises no TextChanged on every host.
+		/// </summary>
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			if (this.Text != this.raisedText)
+				this.OnValueChanged(e);
+		}
+
+		void OnValueChanged(EventArgs e)
+		{
+			this.raisedText = this.Text;
 			if (this.ValueChanged != null)
 				this.ValueChanged(this, e);
 		}
