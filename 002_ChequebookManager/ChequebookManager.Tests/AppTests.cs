@@ -17,35 +17,13 @@ namespace ChequebookManager.Tests
     /// drives them, on a fresh copy of the shipped dbschem.mdb. Forms are shown modeless.
     /// </summary>
     [Collection("Database")]
-    public class AppTests : IDisposable
+    public class AppTests : FreshDatabaseTest
     {
-        private static string folder = Path.GetDirectoryName(typeof(AppTests).Assembly.Location);
-        private string path = Path.GetTempFileName();
-
-        public AppTests()
+        public override void Dispose()
         {
-            File.Copy(Path.Combine(folder, "dbschem.mdb"), path, true);
-            Application.UserAppDataRegistry.SetValue("DBPath", path);
-            DatabaseHelper.DBConnection.Close();
-        }
-
-        public void Dispose()
-        {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-            {
-                open.Dispose();
-            }
-            DatabaseHelper.DBConnection.Close();
-            foreach (string name in new[] { "DBPath", "MarginsLeft", "MarginsTop" })
-            {
-                Application.UserAppDataRegistry.DeleteValue(name, false);
-            }
-            File.Delete(path);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
+            base.Dispose();
+            Application.UserAppDataRegistry.DeleteValue("MarginsLeft", false);
+            Application.UserAppDataRegistry.DeleteValue("MarginsTop", false);
         }
 
         /// <summary>

@@ -8,28 +8,11 @@ using Xunit;
 namespace ChequebookManager.Tests
 {
     /// <summary>
-    /// Each test runs DatabaseHelper on a fresh copy of the shipped dbschem.mdb, which the per-user
-    /// DBPath setting points at, as after the program's first run.
+    /// DatabaseHelper's jobs, called as the program calls them.
     /// </summary>
     [Collection("Database")]
-    public class DatabaseHelperTests : IDisposable
+    public class DatabaseHelperTests : FreshDatabaseTest
     {
-        private string path = Path.GetTempFileName();
-
-        public DatabaseHelperTests()
-        {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dbschem.mdb"), path, true);
-            Application.UserAppDataRegistry.SetValue("DBPath", path);
-            // Closing the cached connection makes the next call open the file DBPath names.
-            DatabaseHelper.DBConnection.Close();
-        }
-
-        public void Dispose()
-        {
-            DatabaseHelper.DBConnection.Close();
-            Application.UserAppDataRegistry.DeleteValue("DBPath", false);
-            File.Delete(path);
-        }
 
         /// <summary>
         /// A one-row DataSet from column names and values, as the forms build them.

@@ -15,33 +15,14 @@ namespace ChequebookManager.Tests
     /// Forms are shown modeless and left clean, so no prompt blocks a test.
     /// </summary>
     [Collection("Database")]
-    public class TemplateDesignerTests : IDisposable
+    public class TemplateDesignerTests : FreshDatabaseTest
     {
-        private string path = Path.GetTempFileName();
-        private PrintTemplateDetailsForm form = new PrintTemplateDetailsForm();
+        private PrintTemplateDetailsForm form;
 
         public TemplateDesignerTests()
         {
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(TemplateDesignerTests).Assembly.Location), "dbschem.mdb"), path, true);
-            Application.UserAppDataRegistry.SetValue("DBPath", path);
-            DatabaseHelper.DBConnection.Close();
+            form = new PrintTemplateDetailsForm();
             form.Show();
-        }
-
-        public void Dispose()
-        {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-            {
-                open.Dispose();
-            }
-            DatabaseHelper.DBConnection.Close();
-            Application.UserAppDataRegistry.DeleteValue("DBPath", false);
-            File.Delete(path);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         /// <summary>
