@@ -115,8 +115,8 @@ namespace ChequebookManager.Tests
 
             PrintMarginSetupForm margins = new PrintMarginSetupForm();
             margins.Show();
-            Find<UltraNumericEditor>(margins, "textBoxLeftMargin").Value = 10;
-            Find<UltraNumericEditor>(margins, "textBoxTopMargin").Value = 5;
+            Find<UltraNumericEditor>(margins, "textBoxLeftMargin").Text = "010";
+            Find<UltraNumericEditor>(margins, "textBoxTopMargin").Text = "05";
             Find<Button>(margins, "buttonOK").PerformClick();
 
             PrintCheckForm print = new PrintCheckForm();

@@ -43,6 +43,15 @@ namespace Infragistics.Win.UltraWinEditors
 			this.Maximum = int.MaxValue;
 		}
 
+		/// <summary>
+		/// Under Mono a text change right after the value set the same text is not taken as the user's; every one is.
+		/// </summary>
+		protected override void OnTextBoxTextChanged(object source, EventArgs e)
+		{
+			base.OnTextBoxTextChanged(source, e);
+			this.UserEdit = true;
+		}
+
 		[Category("Data")]
 		[Description("The integer shown.")]
 		public new object Value
