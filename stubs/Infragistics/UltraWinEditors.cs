@@ -44,7 +44,8 @@ namespace Infragistics.Win.UltraWinEditors
 		}
 
 		/// <summary>
-		/// Under Mono a text change right after the value set the same text is not taken as the user's; every one is.
+		/// Mono skips the first text change after Value was set to the text already shown, so a number typed
+		/// then was never taken; here every text change counts as the user's, committed on leaving or reading Value.
 		/// </summary>
 		protected override void OnTextBoxTextChanged(object source, EventArgs e)
 		{
