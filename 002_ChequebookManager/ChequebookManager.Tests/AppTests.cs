@@ -1,5 +1,5 @@
 using System;
-using System.Diagnostics;
+using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -43,6 +43,7 @@ namespace ChequebookManager.Tests
 
         [Theory]
         [InlineData("1234.5", "***One Thousand And Two Hundred Thirty Four Dollar And Fifty Cent Only***")]
+        [InlineData("1234.5000", "***One Thousand And Two Hundred Thirty Four Dollar And Fifty Cent Only***")]
         [InlineData("1000005", "***One Million And Five Dollar And Zero Cent Only***")]
         [InlineData("0.07", "***Zero Dollar And Seven Cent Only***")]
         public void AmountInWords(string amount, string words)
@@ -100,13 +101,39 @@ namespace ChequebookManager.Tests
         }
 
         /// <summary>
-        /// The A/C payee stamp, made black here, lands in the template's slot moved by the margins
-        /// set in PrintMarginSetupForm. The page is drawn at 96 dpi by a preview controller.
+        /// Prints the last saved cheque with the given template through the Print button, portrait
+        /// and without the voucher, to a preview controller that draws at 96 dpi. The A/C payee
+        /// stamp is made black. Message boxes are closed as they open.
+        /// </summary>
+        private static PreviewPageInfo[] PrintCheque(string template)
+        {
+            StartPrinter();
+            PrintCheckForm print = new PrintCheckForm();
+            print.CheckData = DatabaseHelper.GetCheckByID(int.Parse(DatabaseHelper.GetLastID("Cheque", "ID").ToString()));
+            print.Show();
+            Find<TemplateCombo>(print, "comboTemplate").SelectedID = template;
+            Find<RadioButton>(print, "radioButtonPortrait").Checked = true;
+            Find<CheckBox>(print, "checkBoxPrintVoucher").Checked = false;
+            Bitmap black = new Bitmap(400, 100);
+            Graphics.FromImage(black).Clear(Color.Black);
+            Find<PictureBox>(print, "pictureBoxACPayee").Image = black;
+            PrintDocument document = (PrintDocument)typeof(PrintCheckForm).GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
+            PreviewPrintController preview = new PreviewPrintController();
+            document.PrintController = preview;
+            using (Timer closer = new Timer { Interval = 100, Enabled = true })
+            {
+                closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(open => open.Modal).ToList().ForEach(open => open.Close());
+                Find<Button>(print, "button1").PerformClick();
+            }
+            return preview.GetPreviewPageInfo();
+        }
+
+        /// <summary>
+        /// The stamp lands in the template's slot moved by the margins set in PrintMarginSetupForm.
         /// </summary>
         [Fact]
         public void ChequePrintsTheStampInItsSlotMovedByTheMargins()
         {
-            Process.Start("sh", Path.Combine(folder, "../../../../../stubs/printer/start-printer.sh")).WaitForExit();
             PrintTemplateDetailsForm template = new PrintTemplateDetailsForm();
             template.Show();
             Find<TextBox>(template, "textBoxName").Text = "Bank";
@@ -119,26 +146,27 @@ namespace ChequebookManager.Tests
             Find<UltraNumericEditor>(margins, "textBoxTopMargin").Text = "05";
             Find<Button>(margins, "buttonOK").PerformClick();
 
-            PrintCheckForm print = new PrintCheckForm();
-            print.CheckData = DatabaseHelper.GetCheckByID(int.Parse(DatabaseHelper.GetLastID("Cheque", "ID").ToString()));
-            print.Show();
-            Find<TemplateCombo>(print, "comboTemplate").SelectedID = "Bank";
-            Find<RadioButton>(print, "radioButtonPortrait").Checked = true;
-            Find<CheckBox>(print, "checkBoxPrintVoucher").Checked = false;
-            Bitmap black = new Bitmap(400, 100);
-            Graphics.FromImage(black).Clear(Color.Black);
-            Find<PictureBox>(print, "pictureBoxACPayee").Image = black;
-            PrintDocument document = (PrintDocument)typeof(PrintCheckForm).GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
-            PreviewPrintController preview = new PreviewPrintController();
-            document.PrintController = preview;
-            Find<Button>(print, "button1").PerformClick();
-
-            Bitmap page = (Bitmap)preview.GetPreviewPageInfo()[0].Image;
-            Point first = Enumerable.Range(0, page.Height * page.Width).Select(i => new Point(i % page.Width, i / page.Width))
-                .First(p => page.GetPixel(p.X, p.Y).R < 128);
+            Point first = FirstDark((Bitmap)PrintCheque("Bank")[0].Image);
             PrintObject stamp = new TemplateComponent().Stamp;
             Assert.InRange(first.X, (stamp.Left + 10) * 96 / 25.4 - 1, (stamp.Left + 10) * 96 / 25.4 + 1);
             Assert.InRange(first.Y, (stamp.Top + 5) * 96 / 25.4 - 1, (stamp.Top + 5) * 96 / 25.4 + 1);
+        }
+
+        [Fact]
+        public void ChequeIsNotPrintedWithATemplateThatDoesNotParse()
+        {
+            PrintTemplateDetailsForm template = new PrintTemplateDetailsForm();
+            template.Show();
+            Find<TextBox>(template, "textBoxName").Text = "Bank";
+            Find<Button>(template, "buttonSave").PerformClick();
+            DataSet broken = DatabaseHelper.GetTemplateByID("Bank");
+            broken.Tables[0].Columns.Add("TemplateID");
+            broken.Tables[0].Rows[0]["TemplateID"] = "Bank";
+            broken.Tables[0].Rows[0]["DateFontSize"] = DBNull.Value;
+            DatabaseHelper.UpdateTemplate(broken);
+            EnterCheque("Acme Ltd", "10", true);
+
+            Assert.Empty(PrintCheque("Bank"));
         }
     }
 }

@@ -52,6 +52,10 @@ namespace ChequebookManager.Tests
         public void PayeesAreSavedRenamedListedAndDeleted()
         {
             Assert.True(DatabaseHelper.SaveNewPayee(Data("PayeeName", "O'Brien", "Phone", "555", "Note", "")));
+            // A failed insert leaves the connection free for the next one.
+            Assert.ThrowsAny<Exception>(() => DatabaseHelper.SaveNewPayee(Data("PayeeName", "O'Brien", "Phone", "", "Note", "")));
+            Assert.True(DatabaseHelper.SaveNewPayee(Data("PayeeName", "Zed", "Phone", "", "Note", "")));
+            Assert.True(DatabaseHelper.DeletePayee("Zed"));
             DataSet payee = DatabaseHelper.GetPayeeByID("O'Brien");
             payee.Tables[0].Columns.Add("PayeeID");
             payee.Tables[0].Rows[0]["PayeeID"] = "O'Brien";
@@ -135,6 +139,10 @@ namespace ChequebookManager.Tests
                 row[field + "FontItalic"] = false;
             }
             Assert.True(DatabaseHelper.SaveNewTemplate(template));
+            Assert.ThrowsAny<Exception>(() => DatabaseHelper.SaveNewTemplate(template));
+            row["TemplateName"] = "Bank Z";
+            Assert.True(DatabaseHelper.SaveNewTemplate(template));
+            Assert.True(DatabaseHelper.DeleteTemplate("Bank Z"));
 
             template = DatabaseHelper.GetTemplateByID("Bank A");
             row = template.Tables[0].Rows[0];

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -37,6 +40,21 @@ namespace ChequebookManager.Tests
         protected static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        protected static void StartPrinter()
+        {
+            Process.Start("sh", Path.Combine(folder, "../../../../../stubs/printer/start-printer.sh")).WaitForExit();
+        }
+
+        /// <summary>
+        /// The first pixel darker than mid-grey, row by row from the top or from the bottom.
+        /// </summary>
+        protected static Point FirstDark(Bitmap page, bool fromBottom = false)
+        {
+            IEnumerable<int> pixels = Enumerable.Range(0, page.Height * page.Width);
+            return (fromBottom ? pixels.Reverse() : pixels).Select(i => new Point(i % page.Width, i / page.Width))
+                .First(p => page.GetPixel(p.X, p.Y).R < 128);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -82,6 +83,26 @@ namespace ChequebookManager.Tests
             layout.Date.Left = 40;
             Press(design, Centre(layout.Date));
             Assert.Equal(40, Find<UltraNumericEditor>(form, "textBoxLeft").Value);
+        }
+
+        [Fact]
+        public void AlignmentSheetIsPrintedAtFullSizeWhateverTheZoom()
+        {
+            StartPrinter();
+            Bitmap black = new Bitmap(400, 100);
+            Graphics.FromImage(black).Clear(Color.Black);
+            Find<PictureBox>(form, "pictureBoxACPayee").Image = black;
+            PrintDocument document = (PrintDocument)typeof(PrintTemplateDetailsForm).GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Func<Point> lowestDark = () =>
+            {
+                PreviewPrintController preview = new PreviewPrintController();
+                document.PrintController = preview;
+                document.Print();
+                return FirstDark((Bitmap)preview.GetPreviewPageInfo()[0].Image, true);
+            };
+            Point plain = lowestDark();
+            Find<Button>(form, "button2").PerformClick();
+            Assert.Equal(plain, lowestDark());
         }
 
         [Fact]

@@ -459,7 +459,17 @@ namespace ChequebookManager
 
             OleDbCommand cmd = new OleDbCommand(SQL, sqlcon, tr);
 
-            int result = cmd.ExecuteNonQuery();
+            int result;
+            try
+            {
+                result = cmd.ExecuteNonQuery();
+            }
+            catch
+            {
+                // A failed insert is rolled back, so the shared connection can take the next one.
+                tr.Rollback();
+                throw;
+            }
 
 
             tr.Commit(); // perform commit transaction
@@ -619,7 +629,17 @@ namespace ChequebookManager
 
             OleDbCommand cmd = new OleDbCommand(SQL, sqlcon, tr);
 
-            int result = cmd.ExecuteNonQuery();
+            int result;
+            try
+            {
+                result = cmd.ExecuteNonQuery();
+            }
+            catch
+            {
+                // A failed insert is rolled back, so the shared connection can take the next one.
+                tr.Rollback();
+                throw;
+            }
 
 
             tr.Commit(); // perform commit transaction
@@ -860,7 +880,17 @@ namespace ChequebookManager
 
             OleDbCommand cmd = new OleDbCommand(SQL, sqlcon, tr);
 
-            int result = cmd.ExecuteNonQuery();
+            int result;
+            try
+            {
+                result = cmd.ExecuteNonQuery();
+            }
+            catch
+            {
+                // A failed insert is rolled back, so the shared connection can take the next one.
+                tr.Rollback();
+                throw;
+            }
 
 
             tr.Commit(); // perform commit transaction
@@ -1166,7 +1196,7 @@ namespace ChequebookManager
             }
 
             OleDbCommand sqlComm = new OleDbCommand("Update Company SET HeaderImage=@HeaderImage, CompanyID= @CompanyID", DBConnection);
-            sqlComm.Parameters.Add("@HeaderImage", companyHeader);
+            sqlComm.Parameters.Add("@HeaderImage", (object)companyHeader ?? DBNull.Value);
             sqlComm.Parameters.Add("@CompanyID", "1");
 
 

@@ -68,7 +68,7 @@ namespace ChequebookManager
 
         private void EventHelper_PayeeCreated(object sender, EventArgs e)
         {
-            // EntityChanged is static and can still reach a disposed combo, which must not reload.
+            // A disposed combo must not reload.
             if (this.IsDisposed)
                 return;
 
@@ -147,6 +147,7 @@ namespace ChequebookManager
             {
                 components.Dispose();
             }
+            EventHelper.EntityChanged -= new EventHandler(EventHelper_PayeeCreated);
             base.Dispose(disposing);
         }
 
@@ -184,7 +185,7 @@ namespace ChequebookManager
                 {
                     if (row.Cells[0].Value.ToString().ToLower() == value.ToLower())
                     {
-                        row.Selected = true;
+                        SelectedRow = row;
                         return;
                     }
                 }

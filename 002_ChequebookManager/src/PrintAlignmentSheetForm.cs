@@ -473,9 +473,8 @@ namespace ChequebookManager
 		{
 			try
 			{
-				// A missing value makes GetValue return null, and ToString throws. The default
-				// printer is therefore used only when an empty name was stored.
-				comboBoxPrinter.Text = Application.UserAppDataRegistry.GetValue("PrinterName").ToString();
+				// A missing or empty name gives the default printer.
+				comboBoxPrinter.Text = Convert.ToString(Application.UserAppDataRegistry.GetValue("PrinterName"));
 				if (comboBoxPrinter.Text == "")
 				{
 					comboBoxPrinter.Text = printDocument1.PrinterSettings.PrinterName;

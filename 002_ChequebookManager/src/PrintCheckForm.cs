@@ -480,14 +480,13 @@ namespace ChequebookManager
 
         private void PaperSetupForm_Load(object sender, System.EventArgs e)
 		{
-            // A missing key makes GetValue return null and ToString throw, which ends this whole
-            // block. Any later key is then not read even if present, and keeps its field default.
+            // A missing key keeps its field default.
             try
             {
-                prefix = Application.UserAppDataRegistry.GetValue("AmtPrefix").ToString();
-                suffix = Application.UserAppDataRegistry.GetValue("AmtSuffix").ToString();
-                decimalSign = Application.UserAppDataRegistry.GetValue("DecimalSign").ToString();
-                dateFormat = Application.UserAppDataRegistry.GetValue("DateFormat").ToString();
+                prefix = Application.UserAppDataRegistry.GetValue("AmtPrefix", prefix).ToString();
+                suffix = Application.UserAppDataRegistry.GetValue("AmtSuffix", suffix).ToString();
+                decimalSign = Application.UserAppDataRegistry.GetValue("DecimalSign", decimalSign).ToString();
+                dateFormat = Application.UserAppDataRegistry.GetValue("DateFormat", dateFormat).ToString();
             }
             catch
             {
@@ -519,7 +518,7 @@ namespace ChequebookManager
                 }
                 else
                 {
-                    comboTemplate.Rows[0].Selected = true;
+                    comboTemplate.SelectedRow = comboTemplate.Rows[0];
                 }
             }
             catch (Exception)
@@ -701,7 +700,7 @@ namespace ChequebookManager
                 }
                 else
                 {
-                    word = text;
+                    word = text.Substring(ind1 + 1);
                 }
                 text = text.Substring(ind1 + 1, text.Length - ind1 - 1);
                 // MeasureString returns the graphics' page units, so the rectangle widths must be
@@ -738,8 +737,8 @@ namespace ChequebookManager
         /// <summary>
         /// Builds currentTemplate from row 0 of templateData. Every field column must parse: a
         /// DBNull there gives an empty string and int.Parse throws. Only TopMargin and LeftMargin
-        /// fall back to 0. On a parse error the message is shown and currentTemplate keeps only the
-        /// fields set before it. On empty data it is not replaced at all.
+        /// fall back to 0. On a parse error the message is shown and templateData is cleared, so
+        /// nothing is printed. On empty data currentTemplate is not replaced at all.
         /// </summary>
         void FillTemplate()
         {
@@ -885,6 +884,7 @@ namespace ChequebookManager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                templateData = null;
             }
 
         }
@@ -1013,7 +1013,7 @@ namespace ChequebookManager
         {
             try
             {
-                comboBoxPrinter.Text = Application.UserAppDataRegistry.GetValue("PrinterName").ToString();
+                comboBoxPrinter.Text = Convert.ToString(Application.UserAppDataRegistry.GetValue("PrinterName"));
                 if (comboBoxPrinter.Text == "")
                 {
                     comboBoxPrinter.Text = printDocument1.PrinterSettings.PrinterName;
@@ -1024,7 +1024,7 @@ namespace ChequebookManager
             }
             try
             {
-                comboBoxVoucherPrinter.Text = Application.UserAppDataRegistry.GetValue("PrinterNameVoucher").ToString();
+                comboBoxVoucherPrinter.Text = Convert.ToString(Application.UserAppDataRegistry.GetValue("PrinterNameVoucher"));
                 if (comboBoxVoucherPrinter.Text == "")
                 {
                     // The voucher list falls back to printDocument1's printer, not

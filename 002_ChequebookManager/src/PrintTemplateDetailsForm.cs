@@ -104,15 +104,13 @@ namespace ChequebookManager
             printDocument1.PrintPage+=new System.Drawing.Printing.PrintPageEventHandler(printDocument1_PrintPage);
             fontSelectionControl.SelectedFontChanged += new EventHandler(fontSelectionControl_SelectedFontChanged);
 
-            // GetValue returns null for a missing value, and ToString on null throws. Since all
-            // four reads share one try, a missing earlier value leaves the later ones at their
-            // defaults too.
+            // A missing value keeps its default.
             try
             {
-                prefix = Application.UserAppDataRegistry.GetValue("AmtPrefix").ToString();
-                suffix = Application.UserAppDataRegistry.GetValue("AmtSuffix").ToString();
-                decimalSign = Application.UserAppDataRegistry.GetValue("DecimalSign").ToString();
-                dateFormat = Application.UserAppDataRegistry.GetValue("DateFormat").ToString();
+                prefix = Application.UserAppDataRegistry.GetValue("AmtPrefix", prefix).ToString();
+                suffix = Application.UserAppDataRegistry.GetValue("AmtSuffix", suffix).ToString();
+                decimalSign = Application.UserAppDataRegistry.GetValue("DecimalSign", decimalSign).ToString();
+                dateFormat = Application.UserAppDataRegistry.GetValue("DateFormat", dateFormat).ToString();
             }
             catch { }
 		}
@@ -798,13 +796,14 @@ namespace ChequebookManager
         /// <summary>
         /// Screen and print both draw through this method. The unit changes in three steps: the
         /// grid is drawn in pixels, the fields in millimetres, and the selection and drag overlays
-        /// in pixels again. The scale transform is set first, so every unit is scaled by the zoom.
+        /// in pixels again. On screen the scale transform is set first, so every unit is scaled by
+        /// the zoom.
         /// </summary>
         private void PreviewSample(Graphics g)
         {
-            // When printing, drawScale still applies, so the sheet is drawn at whatever zoom the
-            // screen is using.
-            g.ScaleTransform(drawScale, drawScale);
+            // The zoom is the screen's alone: the alignment sheet is always printed at full size.
+            if (!isPrintingAlignment)
+                g.ScaleTransform(drawScale, drawScale);
 
             g.Clear(Color.White);
 
@@ -1965,6 +1964,9 @@ namespace ChequebookManager
                 "Duplicate", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 LoadData(this.textBoxCode.Text);
+                // Edits still pending mean the user cancelled the load, and with it the copy.
+                if (this.textBoxCode.Text.Trim() != "" && IsDirty)
+                    return;
                 textBoxName.Text = "Copy of " + textBoxName.Text;
                 IsNewRecord = true;
                 textBoxName.Focus();

@@ -45,7 +45,7 @@ namespace ChequebookManager
 
         private void EventHelper_TemplateCreated(object sender, EventArgs e)
         {
-            // EntityChanged is static and can still reach a disposed combo, which must not reload.
+            // A disposed combo must not reload.
             if (this.IsDisposed)
                 return;
 
@@ -120,6 +120,7 @@ namespace ChequebookManager
             {
                 components.Dispose();
             }
+            EventHelper.EntityChanged -= new EventHandler(EventHelper_TemplateCreated);
             base.Dispose(disposing);
         }
 
@@ -157,7 +158,7 @@ namespace ChequebookManager
                 {
                     if (row.Cells[0].Value.ToString().ToLower() == value.ToLower())
                     {
-                        row.Selected = true;
+                        SelectedRow = row;
                         return;
                     }
                 }

@@ -27,6 +27,8 @@ namespace ChequebookManager
         {
             int intAmount = 0;
             int decimalAmount = 0;
+            // Cents are two digits, as printed, also for a money value that carries four decimals.
+            amount = Math.Round(amount, 2, MidpointRounding.AwayFromZero);
 
             // Cents are read from the text after '.', so they are found only where the current
             // culture uses '.' as the decimal separator.

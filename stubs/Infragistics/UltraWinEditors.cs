@@ -114,7 +114,7 @@ namespace Infragistics.Win.UltraWinEditors
 			foreach (KnownColor known in Enum.GetValues(typeof(KnownColor)))
 			{
 				Color named = Color.FromKnownColor(known);
-				if (!named.IsSystemColor && named.A == 255)
+				if (!named.IsSystemColor)
 					this.Items.Add(named.Name);
 			}
 		}

@@ -16,5 +16,10 @@ namespace System.Data.OleDb
         {
             Transaction.Commit();
         }
+
+        public void Rollback()
+        {
+            Transaction.Rollback();
+        }
     }
 }

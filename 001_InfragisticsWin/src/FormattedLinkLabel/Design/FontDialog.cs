@@ -588,10 +588,8 @@ namespace Infragistics.Win.FormattedLinkLabel.Design
 		{
 			get
 			{
-				// Transparent counts as unset, just like Empty, so choosing Transparent emits no
-				// color attribute and, with nothing else set, no font tag at all.
-				return !this.cpForeColor.Color.IsEmpty && 
-					this.cpForeColor.Color != Color.Transparent;
+				// Only Empty counts as unset, so Transparent is written like any other colour.
+				return !this.cpForeColor.Color.IsEmpty;
 			}
 		}
 
@@ -602,8 +600,7 @@ namespace Infragistics.Win.FormattedLinkLabel.Design
 		{
 			get
 			{
-				return !this.cpBackColor.Color.IsEmpty && 
-					this.cpBackColor.Color != Color.Transparent;
+				return !this.cpBackColor.Color.IsEmpty;
 			}
 		}
 

@@ -339,10 +339,11 @@ namespace Infragistics.Win.FormattedLinkLabel.Design
             get
             {
                 System.Text.StringBuilder sb = new StringBuilder();
-                sb.AppendFormat("<a href=\"{0}\"", this.txtURL.Text);
+                // Attribute values are encoded, so a quote or bracket in them keeps the tag whole.
+                sb.AppendFormat("<a href=\"{0}\"", System.Net.WebUtility.HtmlEncode(this.txtURL.Text));
                 string toolTiptext = this.txtToolTipText.Text;
                 if (toolTiptext.Trim().Length > 0)
-                    sb.AppendFormat(" title=\"{0}\"", toolTiptext);
+                    sb.AppendFormat(" title=\"{0}\"", System.Net.WebUtility.HtmlEncode(toolTiptext));
                 sb.AppendFormat(">");
                 return sb.ToString();
             }

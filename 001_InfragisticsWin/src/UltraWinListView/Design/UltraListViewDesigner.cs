@@ -129,7 +129,7 @@ namespace Infragistics.Win.UltraWinListView.Design
 			UltraListView listView = this.Component as UltraListView;
 			
 			// The form is disposed in finally whether showing succeeds or not. Any exception while
-			// constructing or showing it is swallowed, so the verb then does nothing visible.
+			// constructing or showing it is shown to the user.
 			UltraListViewDesignerForm listViewDesignerForm = null;
 			try 
 			{
@@ -149,9 +149,9 @@ namespace Infragistics.Win.UltraWinListView.Design
 					listViewDesignerForm.ShowDialog();
 				}
 			}
-			catch(System.Exception)
+			catch(System.Exception ex)
 			{
-				// Exceptions raised while showing the dialog are ignored.
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
