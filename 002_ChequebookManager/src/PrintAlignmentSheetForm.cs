@@ -176,7 +176,7 @@ namespace ChequebookManager
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Print Alignment Sheet";
-			this.Load += new System.EventHandler(this.PaperSetupForm_Load);
+			this.Load += new System.EventHandler(this.PrintAlignmentSheetForm_Load);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
 			this.ResumeLayout(false);
@@ -190,7 +190,7 @@ namespace ChequebookManager
 			InitializeComponent();
 		}
 
-		private void PaperSetupForm_Load(object sender, System.EventArgs e)
+		private void PrintAlignmentSheetForm_Load(object sender, System.EventArgs e)
 		{
 			// Printers are listed before GetReg, so the saved name can match an entry in the
 			// drop-down list.

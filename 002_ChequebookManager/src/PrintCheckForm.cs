@@ -349,7 +349,7 @@ namespace ChequebookManager
             this.checkBoxPrintCheck.Size = new System.Drawing.Size(15, 14);
             this.checkBoxPrintCheck.TabIndex = 8;
             this.checkBoxPrintCheck.UseVisualStyleBackColor = true;
-            this.checkBoxPrintCheck.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.checkBoxPrintCheck.CheckedChanged += new System.EventHandler(this.checkBoxPrintCheck_CheckedChanged);
             // 
             // checkBoxPrintVoucher
             // 
@@ -457,7 +457,7 @@ namespace ChequebookManager
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Print";
-            this.Load += new System.EventHandler(this.PaperSetupForm_Load);
+            this.Load += new System.EventHandler(this.PrintCheckForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBoxPrintCheck)).EndInit();
             this.ultraGroupBoxPrintCheck.ResumeLayout(false);
             this.ultraGroupBoxPrintCheck.PerformLayout();
@@ -478,7 +478,7 @@ namespace ChequebookManager
 
 		String suffix ="/-",prefix = "=",decimalSign=".", dateFormat ="dd/MM/yyyy";
 
-        private void PaperSetupForm_Load(object sender, System.EventArgs e)
+        private void PrintCheckForm_Load(object sender, System.EventArgs e)
 		{
             // A missing key keeps its field default.
             try
@@ -913,7 +913,7 @@ namespace ChequebookManager
             Close();
         }
 
-		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
+		private void checkBoxPrintCheck_CheckedChanged(object sender, System.EventArgs e)
 		{
             ultraGroupBoxPrintCheck.Enabled = checkBoxPrintCheck.Checked;
 		}

@@ -188,10 +188,10 @@ namespace ChequebookManager
             this.pictureBoxDesign.TabStop = false;
             this.pictureBoxDesign.DoubleClick += new System.EventHandler(this.pictureBoxDesign_DoubleClick);
             this.pictureBoxDesign.MouseLeave += new System.EventHandler(this.pictureBoxDesign_MouseLeave);
-            this.pictureBoxDesign.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseMove);
+            this.pictureBoxDesign.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxDesign_MouseMove);
             this.pictureBoxDesign.Click += new System.EventHandler(this.pictureBoxDesign_Click);
             this.pictureBoxDesign.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxDesign_MouseDown);
-            this.pictureBoxDesign.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox1_Paint);
+            this.pictureBoxDesign.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBoxDesign_Paint);
             this.pictureBoxDesign.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBoxDesign_MouseUp);
             // 
             // textBoxCode
@@ -387,7 +387,7 @@ namespace ChequebookManager
             this.buttonClose.TabIndex = 4;
             this.buttonClose.Text = "Close";
             this.buttonClose.UseVisualStyleBackColor = true;
-            this.buttonClose.Click += new System.EventHandler(this.xpButton1_Click);
+            this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
             // 
             // buttonDelete
             // 
@@ -867,7 +867,7 @@ namespace ChequebookManager
             this.Name = "PrintTemplateDetailsForm";
             this.Text = "Print Template Designer";
             this.Load += new System.EventHandler(this.PrintTemplateDetailsForm_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.AccountGroupDetailsForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PrintTemplateDetailsForm_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDesign)).EndInit();
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();

@@ -693,7 +693,7 @@ namespace ChequebookManager
 			}
 		}
 
-		private void xpButton1_Click(object sender, System.EventArgs e)
+		private void buttonClose_Click(object sender, System.EventArgs e)
 		{
 			Close();			
 		}
@@ -730,7 +730,7 @@ namespace ChequebookManager
 		/// <summary>
 		/// Closing is cancelled when unsaved changes are neither saved nor discarded.
 		/// </summary>
-		private void AccountGroupDetailsForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		private void PrintTemplateDetailsForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			if (!CanClose())
 			{
@@ -1102,7 +1102,7 @@ namespace ChequebookManager
             pictureBoxDesign.Refresh();
 		}
 
-        private void pictureBox1_Paint(object sender, PaintEventArgs e)
+        private void pictureBoxDesign_Paint(object sender, PaintEventArgs e)
         {
             PreviewSample(e.Graphics);
         }
@@ -1207,7 +1207,7 @@ namespace ChequebookManager
         /// Mouse coordinates are divided by drawScale, so all hit tests and stored rectangles use
         /// unscaled pixels. Example: at 200%, screen point (200,100) becomes (100,50).
         /// </summary>
-        private void pictureBox1_MouseMove(object sender, MouseEventArgs em)
+        private void pictureBoxDesign_MouseMove(object sender, MouseEventArgs em)
         {
             MouseEventArgs e = new MouseEventArgs(em.Button, em.Clicks, Convert.ToInt32(em.X / drawScale), Convert.ToInt32(em.Y / drawScale), em.Delta);
             //Mouse left button is not pressed,mouse just moving

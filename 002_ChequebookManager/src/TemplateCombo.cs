@@ -24,14 +24,14 @@ namespace ChequebookManager
 
             // Add any initialization after the InitializeComponent() call
             EventHelper.EntityChanged += new EventHandler(EventHelper_TemplateCreated);
-            ItemNotInList += new ItemNotInListEventHandler(PayeeCombo_ItemNotInList);
+            ItemNotInList += new ItemNotInListEventHandler(TemplateCombo_ItemNotInList);
         }
 
         /// <summary>
         /// Empty text lets focus leave. Any other unmatched text shows a notice and keeps focus
         /// here until it is corrected.
         /// </summary>
-        private void PayeeCombo_ItemNotInList(object sender, ValidationErrorEventArgs e)
+        private void TemplateCombo_ItemNotInList(object sender, ValidationErrorEventArgs e)
         {
             if (this.Text == "")
             {
