@@ -48,7 +48,7 @@ namespace ChequebookManager
             string str = "";
 
             // Three digit logic
-            int remainder = 0;
+            int leadingGroup = 0;
             strAmount.Append("***");
 
             // Zero is written explicitly because GetThreeDigitNumberInWord(0) returns an empty
@@ -61,10 +61,10 @@ namespace ChequebookManager
             {
                 if (intAmount >= 1000000)
                 {
-                    // DivRem returns the quotient and puts the remainder in the out argument, so
-                    // "remainder" holds the leading group. For 1234567 that is 1, leaving 234567.
-                    remainder = Math.DivRem(intAmount, 1000000, out intAmount);
-                    str = GetThreeDigitNumberInWord(remainder);
+                    // DivRem returns the quotient and puts the remainder in the out argument. For
+                    // 1234567 the leading group is 1, leaving 234567.
+                    leadingGroup = Math.DivRem(intAmount, 1000000, out intAmount);
+                    str = GetThreeDigitNumberInWord(leadingGroup);
 
                     if (str != "")
                     {
@@ -74,8 +74,8 @@ namespace ChequebookManager
 
                 if (intAmount >= 1000)
                 {
-                    remainder = Math.DivRem(intAmount, 1000, out intAmount);
-                    str = GetThreeDigitNumberInWord(remainder);
+                    leadingGroup = Math.DivRem(intAmount, 1000, out intAmount);
+                    str = GetThreeDigitNumberInWord(leadingGroup);
 
                     if (str != "")
                     {
@@ -116,37 +116,36 @@ namespace ChequebookManager
         /// Words for 0 to 999. Zero returns an empty string, which callers use to skip an empty
         /// group (1000005 has no thousands group).
         /// </summary>
-        private static string GetThreeDigitNumberInWord(int digit)
+        private static string GetThreeDigitNumberInWord(int number)
         {
             System.Text.StringBuilder strAmount = new System.Text.StringBuilder();
-            int remainder = digit;
+            int leadingDigit = number;
 
-            if (digit >= 100)
+            if (number >= 100)
             {
-                remainder = Math.DivRem(digit, 100, out digit);
-                strAmount.Append(GetDigitInWord(remainder) + " Hundred");
+                leadingDigit = Math.DivRem(number, 100, out number);
+                strAmount.Append(GetDigitInWord(leadingDigit) + " Hundred");
             }
 
             // Values 20 to 99 are split into a tens word and a units word (34 gives Thirty, Four);
             // 1 to 19 fall to GetDigitInWord as one word.
-            if (digit >= 20)
+            if (number >= 20)
             {
-                remainder = Math.DivRem(digit, 10, out digit);
-                strAmount.Append(" " + GetTenthDigitInWord(remainder) + " ");
+                leadingDigit = Math.DivRem(number, 10, out number);
+                strAmount.Append(" " + GetTensDigitInWord(leadingDigit) + " ");
             }
 
-            // if digit is greater than zero
-            if (digit > 0)
+            // if a units digit is left
+            if (number > 0)
             {
-                strAmount.Append(" " + GetDigitInWord(digit));
+                strAmount.Append(" " + GetDigitInWord(number));
             }
 
             return strAmount.ToString();
         }
         private static string GetDigitInWord(int digit)
         {
-            int n = digit;
-            switch (n)
+            switch (digit)
             {
                 case 0: return "Zero";
                 case 1: return "One";
@@ -172,10 +171,9 @@ namespace ChequebookManager
             }
         }
 
-        private static string GetTenthDigitInWord(int digit)
+        private static string GetTensDigitInWord(int digit)
         {
-            int n = digit;
-            switch (n)
+            switch (digit)
             {
 
                 case 2: return "Twenty";
@@ -308,7 +306,7 @@ namespace ChequebookManager
         /// </summary>
         public static int ToMillimeter(int pixel)
         {
-            return Convert.ToInt32(Math.Round(((double)pixel / (double)3.779527559)));
+            return Convert.ToInt32(Math.Round(((double)pixel / 3.779527559)));
 
         }
 
