@@ -263,8 +263,7 @@ namespace ChequebookManager
 
 					// Measuring one extra asterisk ends the loop once another would reach the box
 					// width.
-					SizeF size3 = g.MeasureString(line[0] + "*", font);  
-					width1 = size3.Width;
+					width1 = g.MeasureString(line[0] + "*", font).Width;
 				}
 			}
 
@@ -272,8 +271,7 @@ namespace ChequebookManager
 
 			//pad the rest of the space with asterisks
 
-			SizeF size2 = g.MeasureString(line[1] + "*", font);  
-			width1 = size2.Width;
+			width1 = g.MeasureString(line[1] + "*", font).Width;
 
 			while (width1 < rect2.Width)
 			{

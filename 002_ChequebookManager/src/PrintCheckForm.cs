@@ -58,8 +58,7 @@ namespace ChequebookManager
         /// </summary>
         void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            Graphics g = e.Graphics;
-            PrintCheck(g);
+            PrintCheck(e.Graphics);
         }
 
 		/// <summary>
@@ -681,32 +680,31 @@ namespace ChequebookManager
         String[] SplitAmountInWords(String text, RectangleF rect1, RectangleF rect2, Graphics g, Font font)
         {
             float width = 0;
-            String[] res = new String[2];
+            String[] lines = new String[2];
             String word = "";
             while (width < rect1.Width)
             {
-                int ind1 = text.IndexOf(' ', 0);
-                int ind2 = text.IndexOf(' ', ind1 + 1);
-                if (ind1 == -1)
+                int spaceIndex = text.IndexOf(' ', 0);
+                int nextSpaceIndex = text.IndexOf(' ', spaceIndex + 1);
+                if (spaceIndex == -1)
                 {
-                    res[0] = res[0] + text;
+                    lines[0] = lines[0] + text;
                     text = "";
                     break;
                 }
-                res[0] = res[0] + text.Substring(0, ind1 + 1);
-                if (ind2 > 0)
+                lines[0] = lines[0] + text.Substring(0, spaceIndex + 1);
+                if (nextSpaceIndex > 0)
                 {
-                    word = text.Substring(ind1 + 1, ind2 - ind1);
+                    word = text.Substring(spaceIndex + 1, nextSpaceIndex - spaceIndex);
                 }
                 else
                 {
-                    word = text.Substring(ind1 + 1);
+                    word = text.Substring(spaceIndex + 1);
                 }
-                text = text.Substring(ind1 + 1, text.Length - ind1 - 1);
+                text = text.Substring(spaceIndex + 1, text.Length - spaceIndex - 1);
                 // MeasureString returns the graphics' page units, so the rectangle widths must be
                 // in the same unit. PrintCheck sets millimetres before calling this.
-                SizeF sz = g.MeasureString(res[0]+word, font);
-                width = sz.Width;
+                width = g.MeasureString(lines[0]+word, font).Width;
                 if (text == "")
                     break;
             }
@@ -714,24 +712,22 @@ namespace ChequebookManager
             {
                 while (width < rect1.Width)
                 {
-                    res[0] = res[0] + "*";
-                    SizeF sz = g.MeasureString(res[0]+"*", font);
-                    width = sz.Width;
+                    lines[0] = lines[0] + "*";
+                    width = g.MeasureString(lines[0]+"*", font).Width;
                 }
             }
-            res[1] = text;
-            SizeF sz1 = g.MeasureString(res[1] + "*", font);
-            width = sz1.Width;
+            lines[1] = text;
+            width = g.MeasureString(lines[1] + "*", font).Width;
             // Padding stops once one more '*' would reach the width, so the padded line stays
             // narrower than rect2 unless the text alone already was wider.
             while (width < rect2.Width)
             {
-                res[1] = res[1] + "*";
-                width = g.MeasureString(res[1] + "*", font).Width;
+                lines[1] = lines[1] + "*";
+                width = g.MeasureString(lines[1] + "*", font).Width;
             }
             
 
-            return res;
+            return lines;
         }
 
         /// <summary>
@@ -1145,7 +1141,7 @@ namespace ChequebookManager
                 image = Image.FromStream(mStream, true, true);
             }
             
-            DataRow dataRow2 = checkData.Tables[0].Rows[0];
+            DataRow checkRow = checkData.Tables[0].Rows[0];
 
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
@@ -1181,7 +1177,7 @@ namespace ChequebookManager
             
 
             font2 = new Font(font.FontFamily, 12, FontStyle.Regular);
-            text = "No: "+dataRow["VoucherNumberPrefix"].ToString()+dataRow2["VoucherNumber"].ToString();
+            text = "No: "+dataRow["VoucherNumberPrefix"].ToString()+checkRow["VoucherNumber"].ToString();
             format.Alignment = StringAlignment.Near;
             // The No and Date boxes sit at the right edge: x = 825 - 200 = 625 and width 200 - 40
             // = 160, so they end at 785, level with the full-width boxes.
@@ -1202,16 +1198,16 @@ namespace ChequebookManager
             top -= rect.Height / 2;
             format.Alignment = StringAlignment.Center;
             font2 = new Font(font2, FontStyle.Bold);
-            text = "Amount: " + decimal.Parse(dataRow2["Amount"].ToString()).ToString("#,###.00");
+            text = "Amount: " + decimal.Parse(checkRow["Amount"].ToString()).ToString("#,###.00");
             rect = new Rectangle(left, top, 200, 35);
             g.DrawString(text, font2, brush, rect, format);
             g.DrawRectangle(new Pen(brush), rect);
 
-            String paidTo = dataRow2["NameOnVoucher"].ToString();
+            String paidTo = checkRow["NameOnVoucher"].ToString();
             // An empty or null NameOnVoucher falls back to the cheque payee.
             if (paidTo == "")
             {
-                paidTo = dataRow2["CheckPayTo"].ToString();
+                paidTo = checkRow["CheckPayTo"].ToString();
             }
             format.Alignment = StringAlignment.Near;
             font2 = new Font(font2, FontStyle.Regular);
@@ -1223,21 +1219,21 @@ namespace ChequebookManager
             g.DrawRectangle(new Pen(brush), rect);
 
             top += rect.Height;
-            text = "Payment Method: Cheque , Chq.No:" + dataRow2["CheckNumber"].ToString() + ", Chq. Date:" + DateTime.Parse(dataRow2["CheckDate"].ToString()).ToShortDateString();
+            text = "Payment Method: Cheque , Chq.No:" + checkRow["CheckNumber"].ToString() + ", Chq. Date:" + DateTime.Parse(checkRow["CheckDate"].ToString()).ToShortDateString();
             rect = new Rectangle(left, top, WIDTH - left * 2, 30);
             g.DrawString(text, font2, brush, rect, format);
             g.DrawRectangle(new Pen(brush), rect);
 
             top += rect.Height;
             format.LineAlignment = StringAlignment.Near;
-            text = "Amount of: " + UILib.GetAmountInWords(decimal.Parse(dataRow2["Amount"].ToString()));
+            text = "Amount of: " + UILib.GetAmountInWords(decimal.Parse(checkRow["Amount"].ToString()));
             rect = new Rectangle(left, top, WIDTH - left * 2, 45);
             g.DrawString(text, font2, brush, rect, format);
             g.DrawRectangle(new Pen(brush), rect);
 
             top += rect.Height;
             format.LineAlignment = StringAlignment.Near;
-            text = "Being for: " + dataRow2["Being"].ToString();
+            text = "Being for: " + checkRow["Being"].ToString();
             rect = new Rectangle(left, top, WIDTH - left * 2, 45);
             g.DrawString(text, font2, brush, rect, format);
             g.DrawRectangle(new Pen(brush), rect);

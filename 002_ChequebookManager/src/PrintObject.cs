@@ -140,7 +140,7 @@ namespace ChequebookManager
         /// </summary>
         private int ToMillimeter(int pixel)
         {
-            return Convert.ToInt32(Math.Round(((double)pixel / (double)3.779527559)));
+            return Convert.ToInt32(Math.Round(((double)pixel / 3.779527559)));
 
         }
 

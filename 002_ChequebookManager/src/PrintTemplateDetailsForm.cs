@@ -817,7 +817,7 @@ namespace ChequebookManager
             string str = "";
 
             Font f;
-            StringFormat strFormat2 = new StringFormat();
+            StringFormat strFormat = new StringFormat();
 
 
             int topMargin = 0;
@@ -896,9 +896,9 @@ namespace ChequebookManager
             // Date and Amount are centred both ways. Alignment is switched to Near for the payee
             // and amount-in-words lines, while LineAlignment stays Center, so the order of these
             // fields matters.
-            strFormat2.Alignment=StringAlignment.Center;
-            strFormat2.LineAlignment = StringAlignment.Center;
-            g.DrawString(str, f, brush, cRect, strFormat2);
+            strFormat.Alignment=StringAlignment.Center;
+            strFormat.LineAlignment = StringAlignment.Center;
+            g.DrawString(str, f, brush, cRect, strFormat);
 
             g.DrawRectangle(p, dRect);
 
@@ -916,11 +916,11 @@ namespace ChequebookManager
             dRect.X += leftMargin;
             dRect.Y += topMargin;
             f = currentTemplate.Amount.Font;
-            g.DrawString(str, f, brush, cRect, strFormat2);
+            g.DrawString(str, f, brush, cRect, strFormat);
             g.DrawRectangle(p, dRect);
 
             str = "Sample Payee Name";
-            strFormat2.Alignment = StringAlignment.Near;
+            strFormat.Alignment = StringAlignment.Near;
             cRect = currentTemplate.Payee.RectangleF;
             cRect.X += leftMargin;
             cRect.Y += topMargin;
@@ -929,7 +929,7 @@ namespace ChequebookManager
             dRect.X += leftMargin;
             dRect.Y += topMargin;
             f = currentTemplate.Payee.Font;
-            g.DrawString(str, f, brush, cRect, strFormat2);
+            g.DrawString(str, f, brush, cRect, strFormat);
             g.DrawRectangle(p, dRect);
 
             str = "Amount In Words Line 1";
@@ -941,7 +941,7 @@ namespace ChequebookManager
             dRect.X += leftMargin;
             dRect.Y += topMargin;
             f = currentTemplate.AmountInWordsLine1.Font;
-            g.DrawString(str, f, brush, cRect, strFormat2);
+            g.DrawString(str, f, brush, cRect, strFormat);
             g.DrawRectangle(p, dRect);
 
             str = "Amount In Words Line 2";
@@ -953,7 +953,7 @@ namespace ChequebookManager
             dRect.X += leftMargin;
             dRect.Y += topMargin;
             f = currentTemplate.AmountInWordsLine2.Font;
-            g.DrawString(str, f, brush, cRect, strFormat2);
+            g.DrawString(str, f, brush, cRect, strFormat);
             g.DrawRectangle(p, dRect);
 
             dRect = currentTemplate.Stamp.Rectangle;
@@ -1865,7 +1865,7 @@ namespace ChequebookManager
             }
             // Panel values are whole millimetres. The absolute value is stored, so a negative
             // entry becomes positive.
-            currentSetupField.Left = Convert.ToInt32(Math.Abs(int.Parse(textBoxLeft.Value.ToString())));
+            currentSetupField.Left = Math.Abs(int.Parse(textBoxLeft.Value.ToString()));
             SelectObject();
             pictureBoxDesign.Refresh();
         }
@@ -1880,7 +1880,7 @@ namespace ChequebookManager
             {
                 return;
             }
-            currentSetupField.Top = Convert.ToInt32(Math.Abs(int.Parse(textBoxTop.Value.ToString())));
+            currentSetupField.Top = Math.Abs(int.Parse(textBoxTop.Value.ToString()));
             SelectObject();
             pictureBoxDesign.Refresh();
         }
@@ -1895,7 +1895,7 @@ namespace ChequebookManager
             {
                 return;
             }
-            currentSetupField.Width = Convert.ToInt32(Math.Abs(int.Parse(textBoxWidth.Value.ToString())));
+            currentSetupField.Width = Math.Abs(int.Parse(textBoxWidth.Value.ToString()));
             SelectObject();
             pictureBoxDesign.Refresh();
         }
@@ -1910,7 +1910,7 @@ namespace ChequebookManager
             {
                 return;
             }
-            currentSetupField.Height = Convert.ToInt32(Math.Abs(int.Parse(textBoxHeight.Value.ToString())));
+            currentSetupField.Height = Math.Abs(int.Parse(textBoxHeight.Value.ToString()));
             SelectObject();
             pictureBoxDesign.Refresh();
         }
