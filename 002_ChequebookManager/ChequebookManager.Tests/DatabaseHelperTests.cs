@@ -122,10 +122,10 @@ namespace ChequebookManager.Tests
             DataRow row = template.Tables[0].Rows[0];
             foreach (string field in new string[] { "Date", "Payee", "Amount", "AWord1", "AWord2", "Stamp", "Stamp2" })
             {
-                foreach (string size in new string[] { "Left", "Top", "Width", "Height" })
+                foreach (string part in new string[] { "Left", "Top", "Width", "Height" })
                 {
-                    template.Tables[0].Columns.Add(field + size, typeof(int));
-                    row[field + size] = 10;
+                    template.Tables[0].Columns.Add(field + part, typeof(int));
+                    row[field + part] = 10;
                 }
                 if (field.StartsWith("Stamp"))
                     continue;

@@ -271,10 +271,7 @@ namespace Infragistics.Win.UltraWinEditors
 				this.Items.Add(family.Name);
 		}
 	}
-}
 
-namespace Infragistics.Win.UltraWinEditors
-{
 	/// <summary>
 	/// A button shown at an edge of an editor.
 	/// </summary>
